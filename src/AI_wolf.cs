@@ -216,7 +216,7 @@ public class AI_wolf : Cydevia.AI
 
         if (target)
         {
-            if (target.type == Unit.UnitType.Player)
+            if (target.type == Unit.UnitType.Man)
             {
 
                 // Dead or immortal players take no local damage; the damage message is then sent

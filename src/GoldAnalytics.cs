@@ -216,7 +216,7 @@ public class GoldAnalytics : MonoBehaviour
             // Checks run in priority order: an open shop category wins over the lobby state, and
             // "ShowVideoScreen" is used when neither object exists. The label is always chosen
             // here, replacing the value passed in.
-            if (LobbyShop.Instance && LobbyShop.ShopInterface.SelectedCategory != LobbyShop.NewWeapoonState.None)
+            if (LobbyShop.Instance && LobbyShop.ShopInterface.SelectedCategory != LobbyShopInterface.MyCategory.None)
                 Event = "ShopWindow";
             else if (PLobby.Instance)
                 Event = PLobby.MyLoobyState.ToString();
@@ -302,7 +302,7 @@ public class GoldAnalytics : MonoBehaviour
     /// </summary>
     public void SendTotalWatchRewards()
     {
-        Analytics.gua.addCustomMetric(5, GameInfo.GoodsByed);
+        Analytics.gua.addCustomMetric(5, GameInfo.WatchedRewards);
     }
 
     /// <summary>

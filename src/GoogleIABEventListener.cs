@@ -9,10 +9,14 @@ public class GoogleIABEventListener : MonoBehaviour
 	
 	void OnEnable()
 	{
+		GoogleIABManager.billingSupportedEvent += billingSupportedEvent;
+		GoogleIABManager.billingNotSupportedEvent += billingNotSupportedEvent;
 	}
 	
 	void OnDisable()
 	{
+		GoogleIABManager.billingSupportedEvent -= billingSupportedEvent;
+		GoogleIABManager.billingNotSupportedEvent -= billingNotSupportedEvent;
 	}
 
 	private void billingSupportedEvent()

@@ -28,6 +28,7 @@ public class PreLobbyInit : MonoBehaviour {
 
     public void ConnectToLobbyServerCO()
     {
+        StartCoroutine(ConnectToLobbyServer());
     }
 
     public IEnumerator ConnectToLobbyServer()

@@ -194,7 +194,7 @@ public class SpawnDirector : MonoBehaviour {
 			DeactivateAllSpawns();
 			SpawnOman.SetActive(true);
 		}
-		else if(GameInfo.GameMap=="SubZero")
+		else if(GameInfo.GameMap=="Subzero")
 		{
 			DeactivateAllSpawns();
 			SpawnSubZero.SetActive(true);
