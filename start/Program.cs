@@ -152,7 +152,7 @@ public static class Program
 		return r;
 	}
 
-	/// <summary>A typed value from its text: string, numbers, bool, enum name, "x,y" vectors, "x,y,z,w" quaternion, "dx,dy" pointer data, a player id, an object name.</summary>
+	/// <summary>A typed value from its text: string, numbers, bool, enum name, "x,y" vectors, "x,y,z,w" quaternion, "dx,dy" pointer data, a player id, an object name (or its component of the type), "a,b,c" lists.</summary>
 	static object Parse(string s, Type t)
 	{
 		if (t == typeof(string) || t == typeof(object))
@@ -165,8 +165,17 @@ public static class Program
 			return Convert.ChangeType(s, t, CI);
 		if (t == typeof(GameObject))
 			return Obj(s) ?? throw new Exception("no object " + s);
+		if (typeof(Component).IsAssignableFrom(t))
+			return (Obj(s) ?? throw new Exception("no object " + s)).GetComponents<Component>().FirstOrDefault(t.IsInstanceOfType) ?? throw new Exception("no " + t.Name + " on " + s);
 		if (t.Name == "PhotonPlayer")
 			return PhotonNetwork.Find(int.Parse(s, CI)) ?? throw new Exception("no player " + s + " (a remote player joins with its first rpc)");
+		if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+		{
+			var list = (IList)Activator.CreateInstance(t);
+			foreach (string x in s.Split(',', StringSplitOptions.RemoveEmptyEntries))
+				list.Add(Parse(x, t.GetGenericArguments()[0]));
+			return list;
+		}
 		float[] f = s.Split(',').Select(x => float.Parse(x, CI)).ToArray();
 		if (t == typeof(Vector2))
 			return new Vector2(f[0], f[1]);

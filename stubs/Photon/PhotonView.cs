@@ -20,7 +20,8 @@ public class PhotonView : MonoBehaviour
 		Deliver(methodName, parameters);
 	}
 
-	/// <summary>Calls every method of that name marked [PunRPC] on the components of this object.</summary>
+	/// <summary>Calls every method of that name marked [PunRPC] on the components of this object. Each RPC arrives as a
+	/// message of its own: an exception in the receiver is logged, as the engine logs it, and doesn't reach the sender.</summary>
 	internal void Deliver(string methodName, object[] parameters)
 	{
 		foreach (MonoBehaviour behaviour in gameObject.components.OfType<MonoBehaviour>().ToList())
@@ -28,7 +29,10 @@ public class PhotonView : MonoBehaviour
 			foreach (MethodInfo method in behaviour.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			{
 				if (method.Name == methodName && method.IsDefined(typeof(PunRPC), true))
-					method.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, parameters, null);
+				{
+					try { method.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, parameters, null); }
+					catch (Exception e) { Debug.LogError(e); }
+				}
 			}
 		}
 	}
