@@ -167,7 +167,7 @@ public static class Program
 			return Obj(s) ?? throw new Exception("no object " + s);
 		if (typeof(Component).IsAssignableFrom(t))
 			return (Obj(s) ?? throw new Exception("no object " + s)).GetComponents<Component>().FirstOrDefault(t.IsInstanceOfType) ?? throw new Exception("no " + t.Name + " on " + s);
-		if (t.Name == "PhotonPlayer")
+		if (t == typeof(PhotonPlayer))
 			return PhotonNetwork.Find(int.Parse(s, CI)) ?? throw new Exception("no player " + s + " (a remote player joins with its first rpc)");
 		if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
 		{
@@ -263,7 +263,7 @@ public static class Program
 		var m = Host.Objects.SelectMany(o => o.GetComponents<Component>()).Select(c => c.GetType()).Distinct()
 			.SelectMany(t => t.GetMethods(All))
 			.FirstOrDefault(x => x.Name == method && x.GetParameters().Length >= args.Length
-				&& x.GetCustomAttributes(true).Any(at => at.GetType().Name.StartsWith("PunRPC")));
+				&& x.IsDefined(typeof(PunRPC), true));
 		if (m == null)
 			throw new Exception("no [PunRPC] " + method + " on the live objects");
 		PhotonNetwork.ReceiveRPC(player, method, args.Select((s, i) => Parse(s, m.GetParameters()[i].ParameterType)).ToArray());
@@ -334,9 +334,7 @@ public static class Program
 	/// <summary>A value on one line: strings quoted, objects by name, collections as [a, b, …] (20 items at most).</summary>
 	static string Format(object v)
 	{
-		if (v is UnityEngine.Object && (UnityEngine.Object)v == null)
-			return "null";
-		if (v == null)
+		if (v == null || v is UnityEngine.Object && (UnityEngine.Object)v == null)
 			return "null";
 		if (v is string)
 			return "\"" + ((string)v).Replace("\n", "\\n") + "\"";

@@ -234,7 +234,7 @@ public static class Scenes
 		var audio = Make<PlayerAudio>("PlayerAudio");
 		Wire(audio);
 		Named<AudioClip>(audio);
-		audio.Footsteps = Clips("Footstep", 3, 0.4f);
+		audio.Footsteps = Clips("Footstep", 3);
 
 		var network = Make<PhotonView>("Photon").gameObject;
 		Add<PhotonServer>(network);
@@ -296,11 +296,11 @@ public static class Scenes
 		point.transform.rotation = Quaternion.Euler(0, yaw, 0);
 	}
 
-	static AudioClip[] Clips(string name, int n, float length)
+	static AudioClip[] Clips(string name, int n)
 	{
 		var clips = new AudioClip[n];
 		for (int i = 0; i < n; i++)
-			clips[i] = new AudioClip { name = name + (i + 1), length = length };
+			clips[i] = new AudioClip { name = name + (i + 1) };
 		return clips;
 	}
 
@@ -393,8 +393,9 @@ public static class Scenes
 		return player;
 	}
 
-	/// <summary>Another player's avatar: AvatarAnim and Unit, the model (Animator, skinned mesh, ragdoll bodies with
-	/// colliders), the name canvas, footstep, zombie and death sounds, the bang and the thrown objects.</summary>
+	/// <summary>Another player's avatar: AvatarAnim and Unit, a 1×2×1 body box like the local player's CharacterController (so
+	/// creatures find it), the model (Animator, skinned mesh, ragdoll bodies with colliders off), the name canvas, footstep
+	/// and zombie sounds, the bang and the thrown objects.</summary>
 	static GameObject RemotePlayerPrefab()
 	{
 		var remote = MakePrefab("RemotePlayer");
@@ -402,7 +403,7 @@ public static class Scenes
 		var unit = Add<Unit>(remote);
 		unit.type = Unit.UnitType.Man;
 		unit.Life = 100;
-		unit.ragdoll = new List<Rigidbody>();
+		Add<BoxCollider>(remote).size = new Vector3(1, 2, 1);
 		Add<AudioSource>(remote);
 		var model = Make<Animator>("Model", remote);
 		model.defaultState = "Idle";
@@ -412,17 +413,12 @@ public static class Scenes
 			var body = Make<Rigidbody>(bone, model.gameObject);
 			body.isKinematic = true;
 			Add<BoxCollider>(body.gameObject).enabled = false;
-			unit.ragdoll.Add(body);
 		}
-		avatar.MainBody = unit.ragdoll[0];
-		avatar.PlayerChest = unit.ragdoll[1].gameObject;
 		avatar.NamePlayerCanvas = Make<Canvas>("NameCanvas", remote).gameObject;
 		avatar.NamePlayerText = MakeText("NameText", avatar.NamePlayerCanvas);
 		avatar.ZombieHitAS = Make<AudioSource>("ZombieAudio", remote);
-		avatar.DeathSound = Make<AudioSource>("DeathAudio", remote);
-		avatar.Footsteps = Clips("Footstep", 3, 0.4f);
-		avatar.ZombieSND = Clips("ZombieSound", 3, 2);
-		avatar.ZombieHitSND = Clips("ZombieHit", 2, 0.5f);
+		avatar.Footsteps = Clips("Footstep", 3);
+		avatar.ZombieSND = Clips("ZombieSound", 3);
 		Named<Material>(avatar);
 		avatar.Treshold = 10;
 		avatar.SmallBang = unit.SmallBang = Effect("SmallBang");
@@ -433,6 +429,9 @@ public static class Scenes
 	}
 
 	// ---- Scene 1's creatures ----
+
+	/// <summary>The creatures' effect prefabs: the hit bang and the two dust particles.</summary>
+	static GameObject smallBang, dustParticle, deathDustParticle;
 
 	/// <summary>
 	/// ToD and the NetworkSpawner with its creatures in CreatureChance's order: 0 wolf (AI_wolf sends its moves as
@@ -448,28 +447,25 @@ public static class Scenes
 		var spawner = Make<NetworkSpawner>("NetworkSpawner");
 		spawner.CreatureChance = new[] { 20, 10, 10, 3 };
 
-		var wolf = Wild("Wolf", Unit.UnitType.Wolf, 100).gameObject.AddComponent<AI_wolf>();
+		var wolf = Add<AI_wolf>(Wild("Wolf", Unit.UnitType.Wolf, 100).gameObject);
 		Hunter(wolf, 10, Unit.UnitType.Man, Unit.UnitType.Deer);
-		var deer = Wild("Deer", Unit.UnitType.Deer, 50).gameObject.AddComponent<AI_deer>();
+		var deer = Add<AI_deer>(Wild("Deer", Unit.UnitType.Deer, 50).gameObject);
 		deer.viewRange = 20;
 		deer.rotationSpeed = 2;
-		var zombie = Wild("Zombie", Unit.UnitType.Zombie, 200).gameObject.AddComponent<AI_zombie>();
+		var zombie = Add<AI_zombie>(Wild("Zombie", Unit.UnitType.Zombie, 200).gameObject);
 		zombie.viewRange = 40;
 		// It walks at 3 and stops within 3; its attack's 1-unit sphere cast misses a player it starts touching.
 		zombie.GetComponent<CharacterMotor>().speed = 3;
 		zombie.attackDistance = 3;
 		// AI_zombie turns rotationSpeed * deltaTime degrees (60) once every 0.4 s.
 		zombie.rotationSpeed = 1800;
-		var bear = Wild("Bear", Unit.UnitType.Bear, 300).gameObject.AddComponent<AI_wolf>();
+		var bear = Add<AI_wolf>(Wild("Bear", Unit.UnitType.Bear, 300).gameObject);
 		Hunter(bear, 30, Unit.UnitType.Man, Unit.UnitType.Deer, Unit.UnitType.Wolf);
 		spawner.AwalCreatures = new[] { wolf.gameObject, deer.gameObject, zombie.gameObject, bear.gameObject };
 
 		spawner.AwalNetworkCreatures = new[] { Remote("WolfNet", Unit.UnitType.Wolf, 100), Remote("DeerNet", Unit.UnitType.Deer, 50),
 			Remote("ZombieNet", Unit.UnitType.Zombie, 200), Remote("BearNet", Unit.UnitType.Bear, 300) };
 	}
-
-	/// <summary>The creatures' effect prefabs: the hit bang and the two dust particles.</summary>
-	static GameObject smallBang, dustParticle, deathDustParticle;
 
 	/// <summary>A wolf-like hunter: searches 30 around, chases within 80 (gives up past 50), bites within 2.</summary>
 	static void Hunter(AI_wolf ai, float damage, params Unit.UnitType[] food)
@@ -542,8 +538,8 @@ public static class Scenes
 		bot.NamePlayerCanvas = Make("NameCanvas", go);
 		bot.NamePlayerText = MakeText("NameText", bot.NamePlayerCanvas);
 		bot.ZombieHitAS = Add<AudioSource>(Make("ZombieSounds", go));
-		bot.Footsteps = Clips("Step", 2, 0.4f);
-		bot.ZombieSND = Clips("Growl", 3, 2);
+		bot.Footsteps = Clips("Step", 2);
+		bot.ZombieSND = Clips("Growl", 3);
 		bot.SmallBang = unit.SmallBang;
 		bot.Treshold = 10;
 		return go;

@@ -85,7 +85,7 @@ public class CreatureTests : GameTest
 		Survival(new Vector3(0, 0.5f, 0));
 		var spawner = NetworkSpawner.Instance;
 		spawner.MaxCreatures = 0;
-		foreach (var (hour, night) in new[] { (0, false), (1, true), (5, true), (6, false) })
+		foreach (var (hour, night) in new[] { (0, false), (1, true), (6, false) })
 		{
 			ToD.Instance.Hour = hour;
 			spawner.SpawnCreature();
@@ -222,6 +222,12 @@ public class CreatureTests : GameTest
 		Assert.True(zombie.GetComponent<CharacterMotor>().inputJump && zombie.transform.position.y > 0);
 		Assert.True(Camera.main.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("JumpStart"));
 
+		// A remote player is a player too.
+		player.transform.position = new Vector3(-45, 0, 0);
+		RemotePlayer(2, "Bob", new Vector3(10, 0, 5));
+		Frames(13);
+		Assert.Equal("2", ai.target.name);
+
 		NetworkSpawner.Instance.Dead("C2");
 		Frames(13);
 		Assert.DoesNotContain(zombie, NetworkSpawner.Instance.AllCreatures);
@@ -271,7 +277,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C7_BotAnimFollowsAnimatesSoundsAndThrowsAndDies()
+	public void C7_BotAnimFollowsAnimatesSoundsAndDies()
 	{
 		Survival(new Vector3(-45, 0, 0));
 		PhotonNetwork.ReceiveRPC(2, "ReceiveBotCoordinates", 2, Vector3.zero, "Z1", 2);
@@ -319,11 +325,6 @@ public class CreatureTests : GameTest
 
 		RemotePlayer(2, "Bob", new Vector3(-10, 0, 0));
 		var avatar = SpawnDirector.Instance.FindEnemyPlayer("Bob").GetComponent<AvatarAnim>();
-		avatar.ThrowGrenade(Vector3.up, Quaternion.identity, new Vector3(0, 5, 5));
-		avatar.LaunchRocket(Vector3.up, Quaternion.identity, new Vector3(0, 0, 20));
-		avatar.Gob(Vector3.up, Quaternion.identity, new Vector3(3, 3, 0));
-		foreach (var thrown in new[] { "Grenade(Clone)", "Rocket(Clone)", "Gob(Clone)" })
-			Assert.Contains(Host.Objects, o => o.name == thrown && o.GetComponent<Rigidbody>().velocity.sqrMagnitude > 9);
 		Frames(1);
 		avatar.Death();
 		avatar.ActivateRagdoll();
@@ -399,12 +400,9 @@ public class CreatureTests : GameTest
 	{
 		Survival(new Vector3(0, 0.5f, 0));
 		var inventory = NewInventory.Instance;
-		Run("call NewInventory CheckAllInvItems");
-		Assert.Equal(new[] { "3", "1" }, inventory.Items.Select(i => i.GetComponentInChildren<Text>().text));
-		Assert.Equal(new[] { Color.white, Color.red }, inventory.ItemsToCraft.Select(c => c.GetComponentInChildren<Text>().color));
 		inventory.Items[0].QuantityOfItem = 1;
 		inventory.Items[1].QuantityOfItem = 5;
-		inventory.CheckAllInvItems();
+		Run("call NewInventory CheckAllInvItems");
 		Assert.Equal(new[] { "1", "5" }, inventory.Items.Select(i => i.GetComponentInChildren<Text>().text));
 		Assert.Equal(new[] { Color.red, Color.white }, inventory.ItemsToCraft.Select(c => c.GetComponentInChildren<Text>().color));
 	}

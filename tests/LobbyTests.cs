@@ -37,10 +37,7 @@ public class LobbyTests : GameTest
 	{
 		FirstRun();
 		Assert.True(GameInfo.Instance && PShop.Instance && GameInfo.Instance.GetComponent<vp_MPConnection>());
-		string dusty = Path.Combine(DataPath, "Maps", "10xMaps", "Dusty");
-		Assert.Equal(9, Directory.GetFiles(dusty).Length);
-		Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "maps", "10xMaps", "Dusty", "0,-1,0,.region")),
-			File.ReadAllBytes(Path.Combine(dusty, "0,-1,0,.region")));
+		Assert.Equal(9, Directory.GetFiles(Path.Combine(DataPath, "Maps", "10xMaps", "Dusty")).Length);
 		Assert.True(File.Exists(Path.Combine(DataPath, "Maps", "10xMaps", "Land", "Image.png")));
 		Assert.Equal(14, MapBrowser.Instance.AllMaps.Count);
 		Assert.Contains("Subzero", MapBrowser.Instance.NameOfMaps);

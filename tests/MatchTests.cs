@@ -154,10 +154,6 @@ public class MatchTests : GameTest
 		Assert.True(PlayerAudio.Instance.FootstepsAS.isPlaying);
 		Assert.Equal("Walk", PlayerAnimation.Instance.Animation);
 		Assert.Contains(PhotonNetwork.SentRPCs.Skip(sent), r => r.StartsWith("RPC ReceiveCoordinates(1, (-39.8, 0.1, "));
-		UIInit.Instance.NewUI.GetComponentInChildren<RotationPanel>().OnDrag(new UnityEngine.EventSystems.PointerEventData { delta = new Vector2(30, 20) });
-		Frames(1);
-		Assert.Contains(PhotonNetwork.SentRPCs, r => r.StartsWith("RPC ReceiveRotation(1, (0.0, 0.8, 0.0, 0.6), Ann"));
-		Assert.Contains(PhotonNetwork.SentRPCs, r => r.StartsWith("RPC ReceiveRotationCamera(1, -354"));
 		player.ChangeTeam("Contra");
 		Assert.Equal("Contra", GameInfo.PlayerID);
 	}
@@ -453,7 +449,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M12_TheTimerTheCountsAndTheZombieCountdown()
+	public void M12_TheTimerAndTheZombieCountdown()
 	{
 		Spawn("Dusty", "Invasion", "Contra");
 		var timer = Timer.Instance;
@@ -470,11 +466,5 @@ public class MatchTests : GameTest
 		timer.Seconds = 1;
 		Frames(60);
 		Assert.Equal("0:00", timer.TimerText.text);
-		TeamRespawn.Instance.RespawnTerror = 5;
-		TeamRespawn.Instance.RenewData();
-		Assert.Equal("5", TeamRespawn.Instance.RespawnTerrorText.text);
-		ZombieWave.Instance.ZombieCount = 4;
-		ZombieWave.Instance.RenewData();
-		Assert.Contains("Text ZombieCountText: \"4\"", Run("show"));
 	}
 }

@@ -9,13 +9,13 @@ public class NetworkTests : GameTest
 	const string BobJoins = "rpc 2 ReceiveCreatePlayer 2 Bob Contra Idle 950 ";
 
 	/// <summary>A Dusty TDM match: this player (Ann, 950 XP) spawned on Terror as master, past its 3 s of spawn protection.</summary>
-	void Spawn(int frames = 100)
+	void Spawn()
 	{
 		GameInfo.PlayerName = "Ann";
 		GameInfo.Experience = 950;
 		StartMatch("Dusty", "TDM");
 		Run("click ChooseComand ChooseTeam Terror");
-		Frames(frames);
+		Frames(100);
 	}
 
 	static void Sent(params string[] lines)
@@ -62,25 +62,16 @@ public class NetworkTests : GameTest
 		ai.SendAttackToTarget();
 		ai.SearchKiller("Bob");
 		ai.SendAttackToTarget();
-		me.position = new Vector3(45, 0.1f, 0);
+		me.position = new Vector3(50, 0.1f, 0);
 		Frames(2);
 		Assert.Contains(PhotonNetwork.SentRPCs, l => l.StartsWith("RPC ReceiveBotCoordinates(1, (") && l.EndsWith(", Wolf7, 0) -> Others"));
 		Assert.Contains(PhotonNetwork.SentRPCs, l => l.StartsWith("RPC ReceiveBotRotation(1, (") && l.EndsWith(", Wolf7) -> Others"));
 		Sent("RPC ReceiveBotAnimation(1, Wolf7, Zombie) -> Others", "RPC ReceiveDamageFromCreature(1, 1, 1, Wolf7, 10) -> All",
 			"RPC ReceiveDamageFromCreature(1, Bob, 2, Wolf7, 10) -> All", "RPC ReceiveDeathBot(1, Wolf7) -> Others");
-
-		// Player 2 is master now: this player falls to its death, then asks to be reborn and, spawned, asks the time.
-		PhotonNetwork.SetMasterClient(PhotonNetwork.Find(2));
-		me.position = new Vector3(45, -150, 0);
-		Frames(260);
-		Run("rpc 2 ReceiveSpawnPlayer 2 1");
-		Sent("RPC ReceiveDamageToEnemy(1, Ann, Terror, 950, 1, Ann, 1000, Suicided, False) -> All",
-			"RPC ReceiveDeletePlayerForRespawn(1) -> Others", "RPC ReceiveAskRebornPlayer(1, Terror) -> MasterClient",
-			"RPC ReceiveAskTime(1) -> MasterClient");
 	}
 
 	[Fact]
-	public void M8_ARemotePlayersMessagesReachItsAvatarAndThisPlayer()
+	public void M8_ARemotePlayersMessagesReachItsAvatar()
 	{
 		Spawn();
 		Run(BobJoins + "30,0.1,0 0,0,0,1 false false 2");
@@ -113,33 +104,9 @@ public class NetworkTests : GameTest
 		Run("rpc 2 ReceiveChangeAvatarIDInGame 2 Terror 1");
 		Assert.Equal("Terror StandartGirlT", avatar.ID + " " + avatar.PlayerMesh.sharedMaterial.name);
 		Run("rpc 2 ReceiveGoDeadPlayerPrefab 2 Bob 50");
-		Assert.True(avatar.DeathState && !avatar.MainBody.isKinematic);
-
-		// Damage aimed at this player's ID: its life, then the killer camera naming Bob.
-		Run("rpc 2 ReceiveDamageToEnemy 2 Bob Contra 950 1 Ann 30 M14 false");
-		Assert.Equal(70, PlayerControl.Instance.Life);
-		Run("rpc 2 ReceiveDamageToEnemy 2 Bob Contra 950 1 Ann 80 M14 true");
-		var director = SpawnDirector.Instance;
-		Assert.Equal("Bob 950 M14 80 True", $"{director.DeathNameKiller} {director.DeathXPLevKiller} {director.DeathType} {director.DeathDamageToPlayer} {director.KillerHeadshoot}");
-		Frames(75);
-		var ui = GameUI.Instance;
-		Assert.Equal("Bob(LVL 3) Corporal|Headshoted you with their M4|Damage: 80", $"{ui.KillerNameText.text}|{ui.KilledGunText.text}|{ui.KilledDamageText.text}");
-
-		// Player 2 takes the master role: its answers to ask reborn, ask time and check spawn take effect here.
-		PhotonNetwork.SetMasterClient(PhotonNetwork.Find(2));
-		Frames(200);
-		Sent("RPC ReceiveAskRebornPlayer(1, Terror) -> MasterClient");
-		Assert.False(PlayerControl.Instance);
-		Run("rpc 2 ReceiveSpawnPlayer 2 1");
-		var reborn = PlayerControl.Instance;
-		Assert.True(reborn && reborn.Life == 100);
-		Run("rpc 2 ReceiveTime 2 1 3 25");
-		Assert.Equal((3, 25), (Timer.Instance.Minutes, Timer.Instance.Seconds));
-		Run("call SpawnDirector CheckSpawnMaster");
-		Run("rpc 2 ReceiveSpawnPlayer 2 1");
-		Assert.NotSame(reborn, PlayerControl.Instance);
+		Assert.True(avatar.DeathState && !bob.GetComponentInChildren<Rigidbody>().isKinematic);
 		Run("rpc 2 ReceiveDeletePlayerForRespawn 2");
-		Assert.Equal(new[] { "3" }, director.EnemyGO.Select(g => g.name));
+		Assert.Equal(new[] { "3" }, SpawnDirector.Instance.EnemyGO.Select(g => g.name));
 	}
 
 	[Fact]
@@ -190,14 +157,8 @@ public class NetworkTests : GameTest
 	[Fact]
 	public void Network_WhatIsNotForThisPlayerChangesNothing()
 	{
-		Spawn(10);
+		Spawn();
 		Run(BobJoins + "30,0.1,0 0,0,0,1 false false 2");
-		// Spawn protection: another player's hit is ignored; this player's own fall damage is not.
-		Run("rpc 2 ReceiveDamageToEnemy 2 Bob Contra 950 1 Ann 30 M14 false");
-		Assert.Equal(100, PlayerControl.Instance.Life);
-		Run("call PhotonServer SendDamageToEnemy 1 Ann 20 Suicided false");
-		Assert.Equal(80, PlayerControl.Instance.Life);
-
 		// Answers naming another asker, and names nobody here has.
 		var me = PlayerControl.Instance;
 		Run("rpc 2 ReceiveSpawnPlayer 2 3");

@@ -15,7 +15,6 @@ public static class GoogleIABManager
 
 	internal static void NotSupported(string error)
 	{
-		if (billingNotSupportedEvent != null)
-			billingNotSupportedEvent(error);
+		billingNotSupportedEvent?.Invoke(error);
 	}
 }

@@ -59,7 +59,7 @@ public static class PhotonNetwork
 	{
 		if (!connected || inRoom)
 			return false;
-		room = new Room(roomName, roomOptions);
+		room = new Room(roomOptions);
 		masterClient = player;
 		Host.Broadcast("OnCreatedRoom");
 		Host.Broadcast("OnJoinedRoom");
@@ -68,17 +68,13 @@ public static class PhotonNetwork
 
 	public static void LeaveRoom()
 	{
-		if (!inRoom)
-			return;
 		ClearRoom();
-		Host.Broadcast("OnLeftRoom");
 	}
 
 	public static void Disconnect()
 	{
 		ClearRoom();
 		connected = false;
-		Host.Broadcast("OnDisconnectedFromPhoton");
 	}
 
 	public static void LoadLevel(string levelName)

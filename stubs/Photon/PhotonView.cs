@@ -14,10 +14,8 @@ public class PhotonView : MonoBehaviour
 			p => p == null ? "null" : string.Format(CultureInfo.InvariantCulture, "{0}", p))) + ") -> " + target;
 		Debug.Log(line);
 		PhotonNetwork.SentRPCs.Add(line);
-		if (target == PhotonTargets.Others || target == PhotonTargets.OthersBuffered
-			|| (target == PhotonTargets.MasterClient && !PhotonNetwork.isMasterClient))
-			return;
-		Deliver(methodName, parameters);
+		if (target == PhotonTargets.All || (target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient))
+			Deliver(methodName, parameters);
 	}
 
 	/// <summary>Calls every method of that name marked [PunRPC] on the components of this object. Each RPC arrives as a

@@ -1,17 +1,16 @@
 // Stand-in for Unity Standard Assets' CharacterMotor, not rebuilt here: moves its object by inputMoveDirection at
-// speed each frame; a jump while grounded rises to jumpHeight and lands back over JumpSeconds.
+// speed each frame; a jump while grounded rises JumpHeight and lands back over JumpSeconds.
 using System;
 using UnityEngine;
 
 public class CharacterMotor : MonoBehaviour
 {
-	const float JumpSeconds = 0.5f;
+	const float JumpSeconds = 0.5f, JumpHeight = 1f;
 
 	public Vector3 inputMoveDirection;
 	public bool inputJump;
 	public bool grounded = true;
 	public float speed = 6f;
-	public float jumpHeight = 1f;
 	/// <summary>Time.time when the jump under way began; -1 on the ground.</summary>
 	float jumpStart = -1f;
 	/// <summary>Height the jump under way has added.</summary>
@@ -28,7 +27,7 @@ public class CharacterMotor : MonoBehaviour
 		if (jumpStart >= 0)
 		{
 			float t = (Time.time - jumpStart) / JumpSeconds;
-			float height = t >= 1 ? 0 : jumpHeight * (1 - Math.Abs(2 * t - 1));
+			float height = t >= 1 ? 0 : JumpHeight * (1 - Math.Abs(2 * t - 1));
 			move.y += height - lift;
 			lift = height;
 			if (t >= 1)

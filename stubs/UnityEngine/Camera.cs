@@ -10,7 +10,7 @@ namespace UnityEngine
 		public RenderingPath renderingPath;
 		public Color backgroundColor;
 
-		public static Camera main => Host.Live().Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
+		public static Camera main => Host.all.Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
 			.SelectMany(g => g.components.OfType<Camera>()).FirstOrDefault(c => c.enabled);
 	}
 }

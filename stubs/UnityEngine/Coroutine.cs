@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (not rebuilt here): Coroutine, a running routine of a MonoBehaviour; it waits on
-// null or anything else (a frame), WaitForSeconds, a WWW (until isDone) or another Coroutine, and runs a yielded
-// IEnumerator nested.
+// null or anything else (a frame), WaitForSeconds or a WWW (until isDone), and runs a yielded IEnumerator nested.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,7 +23,7 @@ namespace UnityEngine
 			while (!done)
 			{
 				if (!owner || !owner.gameObject.activeInHierarchy) { done = true; return; }
-				if (waiting is WaitForSeconds && Time.time < until || waiting is WWW w && !w.isDone || waiting is Coroutine c && !c.done) return;
+				if (waiting is WaitForSeconds && Time.time < until || waiting is WWW w && !w.isDone) return;
 				var top = stack.Peek();
 				bool more;
 				try { more = top.MoveNext(); }

@@ -11,7 +11,7 @@ namespace UnityEngine
 		internal List<Component> components = new List<Component>();
 		internal bool isPrefab, keep;
 
-		public GameObject(string name = "New Game Object")
+		public GameObject(string name)
 		{
 			this.name = name;
 			components.Add(new Transform { gameObject = this });
@@ -82,9 +82,9 @@ namespace UnityEngine
 			foreach (var c in components.ToList()) Host.SendMessageTo(c, methodName, args);
 		}
 
-		public static GameObject Find(string name) => Host.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+		public static GameObject Find(string name) => Host.all.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Host.Live().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+		public static GameObject[] FindGameObjectsWithTag(string tag) => Host.all.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 	}
 }

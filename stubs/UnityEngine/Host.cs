@@ -91,7 +91,6 @@ namespace UnityEngine
 
 		/// <summary>The live scene objects, active or not.</summary>
 		public static IEnumerable<GameObject> Objects => all.ToList();
-		internal static IEnumerable<GameObject> Live() => all;
 
 		/// <summary>Sends the message to every component of every live active object.</summary>
 		public static void Broadcast(string message, params object[] args)

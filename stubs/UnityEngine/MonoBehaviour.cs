@@ -15,7 +15,6 @@ namespace UnityEngine
 			Host.invokes.Add(new Host.Call { target = this, method = methodName, due = Time.time + time, rate = repeatRate });
 
 		public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(c => c.target == (object)this && c.method == methodName);
-		public void CancelInvoke() => Host.invokes.RemoveAll(c => c.target == (object)this);
 
 		/// <summary>Runs the routine to its first yield now, then on in the frames after (null: nothing; inactive object: an error).</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)

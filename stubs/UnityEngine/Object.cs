@@ -30,7 +30,7 @@ namespace UnityEngine
 			if (o) Host.destroys.Add((o, Time.time + t));
 		}
 
-		public static void DestroyObject(Object o, float t = 0) => Destroy(o, t);
+		public static void DestroyObject(Object o) => Destroy(o);
 		public static void DestroyImmediate(Object o) => Host.DestroyNow(o, true);
 
 		/// <summary>Keeps the object's root GameObject when another level loads.</summary>

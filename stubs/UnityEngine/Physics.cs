@@ -25,11 +25,11 @@ namespace UnityEngine
 			=> Cast(origin, radius, direction, out hitInfo, maxDistance, layerMask);
 
 		/// <summary>Every collider within radius of the point, nearest first.</summary>
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1)
-			=> Colliders(layerMask).Select(c => (c, d: Distance(position, c))).Where(p => p.d <= radius).OrderBy(p => p.d).Select(p => p.c).ToArray();
+		public static Collider[] OverlapSphere(Vector3 position, float radius)
+			=> Colliders(-1).Select(c => (c, d: Distance(position, c))).Where(p => p.d <= radius).OrderBy(p => p.d).Select(p => p.c).ToArray();
 
 		/// <summary>Enabled colliders on live active objects whose layer is in the mask.</summary>
-		static List<Collider> Colliders(int mask) => Host.Live().Where(g => g.activeInHierarchy && (mask & (1 << g.layer)) != 0)
+		static List<Collider> Colliders(int mask) => Host.all.Where(g => g.activeInHierarchy && (mask & (1 << g.layer)) != 0)
 			.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled && c).ToList();
 
 		/// <summary>A ray (radius 0) or a sphere swept along it; colliders it starts inside are not hit, as in Unity.</summary>
@@ -47,7 +47,7 @@ namespace UnityEngine
 				float t = r == 0 ? t0 : Sweep(o, dir, r, min, max, Math.Max(t0, 0), Math.Min(t1, len));
 				if (t < 0 || t > maxDistance || t >= best) continue;
 				best = t;
-				hit = new RaycastHit { collider = c, distance = t, point = Closest(o + dir * t, min, max) };
+				hit = new RaycastHit { collider = c };
 			}
 			return hit.collider != null;
 		}
@@ -105,11 +105,11 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			float dt = Time.deltaTime;
-			foreach (var g in Host.Objects.Where(g => g.activeInHierarchy).ToList())
+			foreach (var g in Host.all.Where(g => g.activeInHierarchy).ToList())
 				foreach (var c in g.components)
 					if (c is Rigidbody rb && !rb.isKinematic)
 					{
-						if (rb.useGravity) rb.velocity.y += Gravity * dt;
+						rb.velocity.y += Gravity * dt;
 						rb.transform.position += rb.velocity * dt;
 					}
 					else if (c is CharacterController cc)
@@ -146,7 +146,7 @@ namespace UnityEngine
 
 		static void Send(Collider to, Collider other)
 		{
-			var collision = new Collision { gameObject = other.gameObject, collider = other };
+			var collision = new Collision { gameObject = other.gameObject };
 			foreach (var c in to.gameObject.components.ToList()) Host.SendMessageTo(c, "OnCollisionEnter", new object[] { collision });
 		}
 	}

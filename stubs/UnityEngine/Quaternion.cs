@@ -69,13 +69,12 @@ namespace UnityEngine
 			return d > 1 - 1e-6f ? 0 : (float)Math.Acos(d) * 2 * Mathf.Rad2Deg;
 		}
 
-		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
-
-		public static Quaternion LookRotation(Vector3 forward, Vector3 up)
+		/// <summary>Looks along forward with up as near Vector3.up as it can be.</summary>
+		public static Quaternion LookRotation(Vector3 forward)
 		{
 			var f = forward.normalized;
 			if (f.sqrMagnitude == 0) return identity;
-			var r = Vector3.Cross(up, f);
+			var r = Vector3.Cross(Vector3.up, f);
 			if (r.sqrMagnitude < 1e-10f) r = Vector3.Cross(Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.forward, f);
 			r.Normalize();
 			var u = Vector3.Cross(f, r);

@@ -9,9 +9,7 @@ namespace UnityEngine
 		public static int Range(int min, int max) => max > min ? rng.Next(min, max) : min;
 
 		/// <summary>From min up to max, both included.</summary>
-		public static float Range(float min, float max) => min + (max - min) * value;
-
-		public static float value => rng.Next(0, (1 << 24) + 1) / (float)(1 << 24);
+		public static float Range(float min, float max) => min + (max - min) * (rng.Next(0, (1 << 24) + 1) / (float)(1 << 24));
 
 		public static Vector3 insideUnitSphere
 		{

@@ -1,8 +1,5 @@
-// Stand-in for the Unity engine (not rebuilt here): Ray, an origin and a direction.
+// Stand-in for the Unity engine (not rebuilt here): Ray, only named as a field type by the game.
 namespace UnityEngine
 {
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-	}
+	public struct Ray { }
 }

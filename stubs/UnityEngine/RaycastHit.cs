@@ -1,10 +1,8 @@
-// Stand-in for the Unity engine (not rebuilt here): RaycastHit, what a Physics cast hit and where.
+// Stand-in for the Unity engine (not rebuilt here): RaycastHit, the collider a Physics cast hit.
 namespace UnityEngine
 {
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 	}
 }

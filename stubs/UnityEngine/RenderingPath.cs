@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not rebuilt here): RenderingPath, how a Camera renders.
 namespace UnityEngine
 {
-	public enum RenderingPath { UsePlayerSettings, Forward }
+	public enum RenderingPath { Forward }
 }

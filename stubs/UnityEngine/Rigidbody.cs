@@ -5,11 +5,9 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public bool useGravity = true;
-		public float mass = 1;
 		public Vector3 velocity;
 
-		/// <summary>An impulse changes the velocity by force / mass (Impulse is the only mode the game uses).</summary>
-		public void AddForce(Vector3 force, ForceMode mode) => velocity += force / mass;
+		/// <summary>An impulse of a body of mass 1: the velocity changes by force (Impulse is the only mode the game uses).</summary>
+		public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
 	}
 }

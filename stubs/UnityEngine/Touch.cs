@@ -9,5 +9,5 @@ namespace UnityEngine
 		public Vector2 deltaPosition { get; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Moved }
 }

@@ -15,14 +15,12 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			if (url.StartsWith("http://") || url.StartsWith("https://")) download = Task.Run(() => http.GetByteArrayAsync(url));
 			else
 				try { download = Task.FromResult(File.ReadAllBytes(new Uri(url).LocalPath)); }
 				catch (Exception e) { download = Task.FromException<byte[]>(e); }
 		}
 
-		public string url { get; }
 		public bool isDone => download.IsCompleted;
 		/// <summary>The downloaded bytes; empty until done or on an error.</summary>
 		public byte[] bytes => download.IsCompletedSuccessfully ? download.Result : new byte[0];

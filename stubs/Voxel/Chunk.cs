@@ -4,9 +4,9 @@ using UnityEngine;
 
 public class Chunk : MonoBehaviour
 {
-	public int SideLength = 16;
-	/// <summary>Voxel (x, y, z) at x + SideLength * (y + SideLength * z); made empty on first use when not set.</summary>
-	public ushort[] Voxels;
+	internal const int SideLength = 16;
+	/// <summary>Voxel (x, y, z) at x + SideLength * (y + SideLength * z).</summary>
+	ushort[] voxels = new ushort[SideLength * SideLength * SideLength];
 
 	void Awake()
 	{
@@ -21,18 +21,11 @@ public class Chunk : MonoBehaviour
 
 	public ushort GetVoxel(int x, int y, int z)
 	{
-		return Data()[x + SideLength * (y + SideLength * z)];
+		return voxels[x + SideLength * (y + SideLength * z)];
 	}
 
 	public void SetVoxel(int x, int y, int z, ushort voxel)
 	{
-		Data()[x + SideLength * (y + SideLength * z)] = voxel;
-	}
-
-	ushort[] Data()
-	{
-		if (Voxels == null)
-			Voxels = new ushort[SideLength * SideLength * SideLength];
-		return Voxels;
+		voxels[x + SideLength * (y + SideLength * z)] = voxel;
 	}
 }

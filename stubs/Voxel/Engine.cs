@@ -26,7 +26,7 @@ public class Engine : MonoBehaviour
 				continue;
 			Vector3 local = position - chunk.transform.position;
 			int x = (int)Math.Floor(local.x), y = (int)Math.Floor(local.y), z = (int)Math.Floor(local.z);
-			int n = chunk.SideLength;
+			int n = Chunk.SideLength;
 			if (x >= 0 && y >= 0 && z >= 0 && x < n && y < n && z < n)
 				return new VoxelInfo(chunk, x, y, z);
 		}

@@ -1,10 +1,10 @@
 // Stand-in for the voxel engine's VoxelInfo, not rebuilt here: a chunk and the index of one of its voxels.
 public class VoxelInfo
 {
-	public readonly Chunk chunk;
-	public readonly int x, y, z;
+	readonly Chunk chunk;
+	readonly int x, y, z;
 
-	public VoxelInfo(Chunk chunk, int x, int y, int z)
+	internal VoxelInfo(Chunk chunk, int x, int y, int z)
 	{
 		this.chunk = chunk;
 		this.x = x;

@@ -1,10 +1,9 @@
-// Stand-in for Unity's event system (not rebuilt here): PointerEventData, the pointer's move and position, and the
-// object being dragged.
+// Stand-in for Unity's event system (not rebuilt here): PointerEventData, how far the pointer moved and where it is.
 namespace UnityEngine.EventSystems
 {
 	public class PointerEventData
 	{
-		public Vector2 delta, position;
-		public GameObject pointerDrag;
+		public Vector2 delta;
+		public Vector2 position;
 	}
 }
