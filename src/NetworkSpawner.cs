@@ -180,7 +180,7 @@ public class NetworkSpawner : MonoBehaviour
 					AllCreatures[i].GetComponent<Unit>().ReceiveDamage(Damage);
 
 					if (PhotonNetwork.isMasterClient)
-					if (AllCreatures[i].GetComponent<Unit>().type != Unit.UnitType.Zombie)
+					if (AllCreatures[i].GetComponent<AI_wolf>() != null)
 					{
 						AllCreatures [i].GetComponent<AI_wolf> ().SearchKiller (KillerName);	
 					}

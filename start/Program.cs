@@ -130,7 +130,7 @@ public static class Program
 		return null;
 	}
 
-	/// <summary>What TARGET names: each component of the GameObject, or the type (statics) and its static Instance.</summary>
+	/// <summary>What TARGET names: each component of the GameObject and the GameObject itself, or the type (statics) and its static Instance.</summary>
 	static List<KeyValuePair<Type, object>> Targets(string name)
 	{
 		var r = new List<KeyValuePair<Type, object>>();
@@ -139,6 +139,7 @@ public static class Program
 		{
 			foreach (var c in go.GetComponents<Component>())
 				r.Add(new KeyValuePair<Type, object>(c.GetType(), c));
+			r.Add(new KeyValuePair<Type, object>(typeof(GameObject), go));
 			return r;
 		}
 		var t = FindType(name);

@@ -176,14 +176,15 @@ public static class Scenes
 	/// <summary>Scene 1, the match level: ground, spawns, the player prefabs, the HUD and the match's singletons.</summary>
 	static void BuildLevel()
 	{
-		// The voxel ground: seven chunks in a row along x (x -56..56, z -8..8), four voxels deep, top at y 0. The Engine
-		// is made first, so each Chunk finds it in its Awake.
+		// The voxel ground: eight chunks along x by five along z (x -64..64, z -40..40, so it holds every creature
+		// spawned within 20 of a spawn point; Land's middle chunk, Chunk20, starts at x 0, z -8), four voxels deep, top
+		// at y 0. The Engine is made first, so each Chunk finds it in its Awake.
 		var engine = Make<Engine>("Engine", null, "Engine");
 		var inventory = Add<Inventory>(engine.gameObject);
-		for (int i = 0; i < 7; i++)
+		for (int i = 0; i < 40; i++)
 		{
 			var chunk = Make<Chunk>("Chunk" + i, engine.gameObject);
-			chunk.transform.position = new Vector3(16 * i - 56, -4, -8);
+			chunk.transform.position = new Vector3(16 * (i % 8) - 64, -4, 16 * (i / 8) - 40);
 			chunk.gameObject.layer = LayerMask.NameToLayer("Chunk");
 			for (int x = 0; x < 16; x++)
 				for (int y = 0; y < 4; y++)
@@ -244,9 +245,9 @@ public static class Scenes
 		Add<Canvas>(uiInit.gameObject);
 		uiInit.PlayerUIPrefab = PlayerUIPrefab();
 
-		// The kill zone: a box beside the east end of the ground (x 56..72).
+		// The kill zone: a box beside the east end of the ground (x 64..80).
 		var kill = Make<DamageBox>("DamageBox");
-		kill.transform.position = new Vector3(64, 0, 0);
+		kill.transform.position = new Vector3(72, 0, 0);
 		Add<BoxCollider>(kill.gameObject).size = new Vector3(16, 8, 16);
 
 		// The spawns: a group a map, each with five points a team tag (Red west, Blue east, Gray across the middle)

@@ -54,26 +54,29 @@ public class CreatureTests : GameTest
 
 		Run("click ChooseComand ChooseTeam Contra");
 		Frames(13);
-		Assert.Equal(new Vector3(-8, 17, -8), spawner.transform.position);
+		var above = spawner.transform.position; // over Land's spawn (0, 2, -8), the player coming down onto the chunks
+		Assert.True(above.x == 0 && above.z == -8 && above.y > 15 && above.y <= 17);
 		PlayerControl.Instance.transform.position = new Vector3(20, -1, 3);
 		Frames(13);
-		Assert.Equal(new Vector3(-8, 17, -8), spawner.transform.position);
-		PlayerControl.Instance.transform.position = new Vector3(20, 0.5f, 3);
+		Assert.Equal(above, spawner.transform.position);
+		PlayerControl.Instance.transform.position = new Vector3(20, 0.1f, 3);
 		Frames(13);
 		Assert.Empty(spawner.AllCreatures);
-		Frames(45); // past the roll at 26.07 s (Start at 0.07 s + 20 + 3 + 3)
+		Frames(45); // past the roll at 26.7 s (Start at 0.7 s + 20 + 3 + 3)
 		var types = new[] { Unit.UnitType.Wolf, Unit.UnitType.Deer, Unit.UnitType.Zombie, Unit.UnitType.Bear };
 		Assert.Equal(types, spawner.AllCreatures.Select(c => c.GetComponent<Unit>().type));
 		foreach (var c in spawner.AllCreatures)
 		{
 			var p = c.transform.position;
-			Assert.True(p.y == 15.5f && Mathf.Abs(p.x - 20) <= 21 && Mathf.Abs(p.z - 3) <= 21);
+			Assert.True(p.y > 0 && Mathf.Abs(p.x - 20) <= 21 && Mathf.Abs(p.z - 3) <= 21);
 			Assert.StartsWith("Zobmbie", c.name);
 			Assert.True(c.GetComponentsInChildren<Rigidbody>().All(b => b.isKinematic));
 			int kind = System.Array.IndexOf(types, c.GetComponent<Unit>().type);
 			Assert.Contains(PhotonNetwork.SentRPCs, r => r.StartsWith("RPC ReceiveBotCoordinates(1, (") && r.EndsWith(", " + c.name + ", " + kind + ") -> Others"));
 		}
-		Frames(90); // the next roll adds four more: the cap of 5 is checked once a call
+		Frames(30);
+		Assert.All(spawner.AllCreatures, c => Assert.Equal(0.1f, c.transform.position.y)); // down on the chunks
+		Frames(60); // the next roll adds four more: the cap of 5 is checked once a call
 		Assert.Equal(8, spawner.AllCreatures.Count);
 		Frames(180); // no more rolls spawn
 		Assert.Equal(8, PhotonNetwork.SentRPCs.Where(r => r.StartsWith("RPC ReceiveBotCoordinates")).Select(r => r.Split(", ")[4]).Distinct().Count());
@@ -82,7 +85,7 @@ public class CreatureTests : GameTest
 	[Fact]
 	public void C1_ToDGivesTheNightChancesFrom1To5()
 	{
-		Survival(new Vector3(0, 0.5f, 0));
+		Survival(Vector3.zero);
 		var spawner = NetworkSpawner.Instance;
 		spawner.MaxCreatures = 0;
 		foreach (var (hour, night) in new[] { (0, false), (1, true), (6, false) })
@@ -120,8 +123,8 @@ public class CreatureTests : GameTest
 		Frames(1);
 		Assert.True(ai.target == null);
 
-		GameObject.Find("Chunk4").transform.position = new Vector3(8, -3, -8);
-		deer.transform.position = new Vector3(6.5f, 0, 0);
+		GameObject.Find("Chunk21").transform.position = new Vector3(16, -3, -8);
+		deer.transform.position = new Vector3(14.5f, 0, 0);
 		deer.transform.rotation = Quaternion.Euler(0, 90, 0);
 		Frames(4);
 		Assert.True(deer.GetComponent<CharacterMotor>().inputJump && deer.transform.position.y > 0.1f);
@@ -162,6 +165,7 @@ public class CreatureTests : GameTest
 		Frames(20);
 		Assert.True(Sent("RPC ReceiveDamageToEnemy(1, null, Contra, 0, C1, C1, 10, Zombie, True) -> All"));
 		Assert.True(deer.GetComponent<Unit>().hp < 50);
+		Assert.DoesNotContain("Exception", Output.ToString());
 		deer.transform.position = wolf.transform.position + new Vector3(0, 0, 60);
 		Frames(1);
 		Assert.True(ai.target == null);
@@ -214,10 +218,10 @@ public class CreatureTests : GameTest
 		Frames(13);
 		Assert.True(ai.target == null && fps.directionVector == Vector3.zero);
 
-		GameObject.Find("Chunk4").transform.position = new Vector3(8, -3, -8);
-		zombie.transform.position = new Vector3(7.2f, 0, 0);
+		GameObject.Find("Chunk21").transform.position = new Vector3(16, -3, -8);
+		zombie.transform.position = new Vector3(15.2f, 0, 0);
 		zombie.transform.rotation = Quaternion.Euler(0, 90, 0);
-		player.transform.position = new Vector3(14, 1, 0);
+		player.transform.position = new Vector3(22, 1, 0);
 		Frames(13);
 		Assert.True(zombie.GetComponent<CharacterMotor>().inputJump && zombie.transform.position.y > 0);
 		Assert.True(Camera.main.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("JumpStart"));
@@ -343,35 +347,40 @@ public class CreatureTests : GameTest
 		var fps = player.GetComponent<FPSInputController>();
 		var motor = fps.motor;
 		var camera = Camera.main.GetComponent<Animator>();
+		// Contra faces -x: the motor gets the squared input turned into world space, clamped at 1.
 		fps.directionVector = new Vector3(0, 0, 0.5f);
 		Frames(1);
 		Assert.Equal(new Vector3(0, 0, 0.25f), fps.directionVector);
 		Assert.True((motor.inputMoveDirection - new Vector3(-0.25f, 0, 0)).magnitude < 1e-4f && fps.isGrounded);
 		fps.directionVector = new Vector3(0, 0, 2);
-		Frames(30);
-		Assert.InRange(player.transform.position.x, -6.1f, -5.7f);
+		Frames(1);
+		Assert.True((motor.inputMoveDirection - new Vector3(-1, 0, 0)).magnitude < 1e-4f);
 		fps.directionVector = Vector3.zero;
 		Frames(1);
 
-		player.transform.position = new Vector3(0, 0.5f, 0);
+		// Standing on a box that is not a Chunk is not grounded, and a jump from it does nothing.
+		var box = new GameObject("Box");
+		box.AddComponent<BoxCollider>();
+		box.transform.position = new Vector3(0, 9.5f, 0);
+		player.transform.position = new Vector3(0, 10, 0);
 		Frames(1);
 		fps.Jump();
 		Assert.False(fps.isGrounded || motor.inputJump);
+
 		player.transform.position = Vector3.zero;
 		Frames(1);
 		fps.Jump();
 		Assert.True(motor.inputJump && camera.GetCurrentAnimatorStateInfo(0).IsName("JumpStart"));
-		Frames(8);
-		Assert.True(player.transform.position.y > 0.8f);
-		Frames(30);
-		Assert.True(Mathf.Abs(player.transform.position.y) < 1e-4f && fps.isGrounded && !motor.inputJump);
-		Assert.True(camera.GetCurrentAnimatorStateInfo(0).IsName("JumpEnd"));
+		Frames(38);
+		Assert.True(fps.isGrounded && !motor.inputJump && camera.GetCurrentAnimatorStateInfo(0).IsName("JumpEnd"));
 
-		player.transform.position = new Vector3(0, 3, 0);
+		// The forced jump (knock-back) works in mid-air and is let go after 0.4 s.
+		player.transform.position = new Vector3(0, 5, 0);
 		Frames(1);
 		fps.Jump(false);
-		Frames(8);
-		Assert.True(player.transform.position.y > 3.8f);
+		Assert.True(!Physics.Raycast(player.transform.position, -Vector3.up, 0.2f) && fps.isGrounded && motor.grounded && motor.inputJump);
+		Frames(13);
+		Assert.False(motor.inputJump);
 	}
 
 	[Fact]
@@ -398,7 +407,7 @@ public class CreatureTests : GameTest
 	[Fact]
 	public void U2_ItemsShowTheirQuantityAndCraftsTurnWhiteOrRed()
 	{
-		Survival(new Vector3(0, 0.5f, 0));
+		Survival(Vector3.zero);
 		var inventory = NewInventory.Instance;
 		inventory.Items[0].QuantityOfItem = 1;
 		inventory.Items[1].QuantityOfItem = 5;
@@ -410,7 +419,7 @@ public class CreatureTests : GameTest
 	[Fact]
 	public void U3_ADraggedItemMovesIntoAnEmptySlotButNotAFullOne()
 	{
-		Survival(new Vector3(0, 0.5f, 0));
+		Survival(Vector3.zero);
 		foreach (var line in new[] { "call Item0 OnBeginDrag 0,0", "call Item0 OnDrag 40,-25", "call Slot2 OnDrop 0,0", "call Item0 OnEndDrag 0,0",
 			"call Item1 OnBeginDrag 0,0", "call Item1 OnDrag 40,-25", "call Slot2 OnDrop 0,0", "call Item1 OnEndDrag 0,0" })
 			Run(line);
@@ -423,7 +432,7 @@ public class CreatureTests : GameTest
 	[Fact]
 	public void U4_RotationPanelTurnsThePlayerAndTiltsTheChestWithin66Degrees()
 	{
-		var player = Survival(new Vector3(0, 0.5f, 0));
+		var player = Survival(Vector3.zero);
 		var panel = Host.Objects.Select(o => o.GetComponent<RotationPanel>()).Single(p => p);
 		var chest = Camera.main.transform;
 		panel.OnDrag(new PointerEventData { delta = new Vector2(100, 0) });

@@ -43,17 +43,19 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
-	/// Enters the match as a player does: GameInit makes GameInfo (a frame), Photon connects, a room is made with the
-	/// properties MapBrowser.CreateRoom gives it, and OnJoinedRoom → GameInfo.StartGame loads scene 1; then a frame.
+	/// Enters the match as a player does: the first run lists the maps, the map browser opens, the mode and the map are
+	/// picked on it (InitMap puts the mode on the map), and CreateRoom makes the room; OnJoinedRoom → GameInfo.StartGame
+	/// loads scene 1, then a frame.
 	/// </summary>
 	protected static void StartMatch(string map, string mode)
 	{
-		Frames(1);
-		GameInfo.Instance.ConnectToLobby();
-		GameInfo.Zombie = mode == "Infection";
-		var properties = new ExitGames.Client.Photon.Hashtable { { "NM", map }, { "type", mode }, { "Ping", 0 },
-			{ "MasterID", "MA12345" }, { "Pass", "" }, { "Ver", GameInfo.VersionCode }, { "NoRotation", false } };
-		PhotonNetwork.CreateRoom(map, new RoomOptions { isVisible = false, maxPlayers = 10, customRoomProperties = properties }, TypedLobby.Default);
+		Frames(20);
+		var maps = MapBrowser.Instance;
+		maps.Show();
+		GameInfo.GameMode = mode;
+		maps.SelectedMap = maps.GetMapNumber(map);
+		maps.InitMap(maps.SelectedMap);
+		maps.CreateRoom();
 		Frames(1);
 	}
 

@@ -15,15 +15,6 @@ public class LobbyTests : GameTest
 		Frames(6);
 	}
 
-	/// <summary>Makes a room (Dusty, TDM) with the lobby's map browser, as a player does: scene 1 loads with this client as master.</summary>
-	static void CreateRoomFromLobby()
-	{
-		Frames(20);
-		MapBrowser.Instance.Show();
-		MapBrowser.Instance.CreateRoom();
-		Frames(2);
-	}
-
 	/// <summary>The map list in name order (the folder order the maps are read in is the file system's).</summary>
 	static MapBrowser SortedMaps()
 	{
@@ -49,7 +40,7 @@ public class LobbyTests : GameTest
 	[Fact]
 	public void L2_BackFromAMatchReusesGameInfoRelistsTheMapsAndReconnects()
 	{
-		CreateRoomFromLobby();
+		StartMatch("Dusty", "TDM");
 		Assert.Equal(1, Application.loadedLevel);
 		var info = GameInfo.Instance;
 		info.QuitGame();
@@ -164,8 +155,8 @@ public class LobbyTests : GameTest
 		var room = PhotonNetwork.room;
 		Assert.True(PhotonNetwork.isMasterClient && !room.visible);
 		Assert.Equal(14, room.maxPlayers);
-		Assert.Equal(new object[] { "Dusty", "TDM", 0, GameInfo.MasterID, "secret", 5, true },
-			new[] { "NM", "type", "Ping", "MasterID", "Pass", "Ver", "NoRotation" }.Select(k => room.customProperties[k]));
+		Assert.Equal(new object[] { "Dusty", "TDM", GameInfo.MasterID, "secret", 5, true },
+			new[] { "NM", "type", "MasterID", "Pass", "Ver", "NoRotation" }.Select(k => room.customProperties[k]));
 		Assert.StartsWith("MA", GameInfo.MasterID);
 		Assert.Equal(("Dusty", "TDM", "secret", true), (GameInfo.GameMap, GameInfo.GameMode, GameInfo.RoomPassw, GameInfo.NotChangeMap));
 		Assert.True(loading.activeSelf);
@@ -338,7 +329,7 @@ public class LobbyTests : GameTest
 	[Fact]
 	public void L12_LevelAnalyticsSendsItsHitsAndTheLastEventsOnlyInTheMatch()
 	{
-		CreateRoomFromLobby();
+		StartMatch("Dusty", "TDM");
 		var level = LevelAnalytics.Instance;
 		level.LogKillMap("Dusty", "AK47");
 		level.LogHeadshootWeapoon("M14");
@@ -364,7 +355,7 @@ public class LobbyTests : GameTest
 	[Fact]
 	public void L16_LeavingTheMatchResetsItAndGoesBackToTheLobby()
 	{
-		CreateRoomFromLobby();
+		StartMatch("Dusty", "TDM");
 		Timer.Instance.Minutes = 3;
 		TeamRespawn.Instance.RespawnTerror = 5;
 		LobbyInventory.AK47Shop.Ammo = 2;
@@ -376,7 +367,7 @@ public class LobbyTests : GameTest
 		Assert.True(GameInfo.RestartLevel);
 		Assert.Equal((0, PLobbyState.ConnectingRoom), (Application.loadedLevel, PLobby.MyLoobyState));
 
-		CreateRoomFromLobby();
+		StartMatch("Dusty", "TDM");
 		Run("pause");
 		PhotonNetwork.LeaveRoom();
 		Run("resume");
@@ -385,7 +376,7 @@ public class LobbyTests : GameTest
 		Frames(2);
 		Assert.Equal((0, 30), (Application.loadedLevel, TeamRespawn.Instance.RespawnTerror));
 
-		CreateRoomFromLobby();
+		StartMatch("Dusty", "TDM");
 		Analytics.gua.Hits.Clear();
 		Run("quit");
 		Assert.Equal(new[] { "LastEnd/LobbyStartRound", "LastEvent/LobbyStartRound", "LastEvent/" }.Select(h => "analytics event Screen/" + h + "/1"), Analytics.gua.Hits);

@@ -1,41 +1,49 @@
 // Stand-in for Unity Standard Assets' CharacterMotor, not rebuilt here: moves its object by inputMoveDirection at
-// speed each frame; a jump while grounded rises JumpHeight and lands back over JumpSeconds.
-using System;
+// speed each frame; a jump while grounded rises 1 and, on flat ground, comes down after 0.5 s. Gravity: with no jump
+// under way and no collider just under it (a downward Physics.Raycast), it falls, faster each frame, and stops on the
+// collider below, resting 0.1 above it as the spawn points do; a jump comes down the same way, so a jump onto a raised
+// chunk ends on top of it.
 using UnityEngine;
 
 public class CharacterMotor : MonoBehaviour
 {
-	const float JumpSeconds = 0.5f, JumpHeight = 1f;
+	// Launched at 4h/T and pulled down at 8h/T², a jump of height h = 1 lasts T = 0.5 s.
+	const float JumpSpeed = 8f, Gravity = -32f, JustUnder = 0.2f, Rest = 0.1f;
 
 	public Vector3 inputMoveDirection;
 	public bool inputJump;
 	public bool grounded = true;
 	public float speed = 6f;
-	/// <summary>Time.time when the jump under way began; -1 on the ground.</summary>
-	float jumpStart = -1f;
-	/// <summary>Height the jump under way has added.</summary>
-	float lift;
+	/// <summary>Vertical speed, up positive; 0 while standing.</summary>
+	float climb;
+	bool jumping;
 
 	void Update()
 	{
-		Vector3 move = inputMoveDirection * speed * Time.deltaTime;
-		if (inputJump && grounded && jumpStart < 0)
+		transform.position += inputMoveDirection * speed * Time.deltaTime;
+		if (inputJump && grounded && !jumping)
 		{
-			jumpStart = Time.time;
-			grounded = false;
+			jumping = true;
+			climb = JumpSpeed;
 		}
-		if (jumpStart >= 0)
+		if (climb == 0 && Physics.Raycast(transform.position, -Vector3.up, JustUnder))
 		{
-			float t = (Time.time - jumpStart) / JumpSeconds;
-			float height = t >= 1 ? 0 : JumpHeight * (1 - Math.Abs(2 * t - 1));
-			move.y += height - lift;
-			lift = height;
-			if (t >= 1)
-			{
-				jumpStart = -1f;
-				grounded = true;
-			}
+			grounded = true;
+			return;
 		}
-		transform.position += move;
+		grounded = false;
+		climb += Gravity * Time.deltaTime;
+		float step = climb * Time.deltaTime;
+		RaycastHit hit;
+		if (step < 0 && Physics.Raycast(transform.position, -Vector3.up, out hit, Rest - step))
+		{
+			hit.collider.Box(out _, out Vector3 top);
+			transform.position = new Vector3(transform.position.x, top.y + Rest, transform.position.z);
+			climb = 0;
+			jumping = false;
+			grounded = true;
+			return;
+		}
+		transform.position += Vector3.up * step;
 	}
 }
