@@ -331,7 +331,7 @@ public class MatchTests : GameTest
 		var player = Spawn("Dusty", "TDM");
 		Frames(1);
 		var reload = ReloadButton.Instance;
-		var rig = Hold("ShotgunGO");
+		Hold("ShotgunGO");
 		reload.LoadAmmo();
 		player.Ammo = 1;
 		reload.OnMouseDown();
