@@ -36,7 +36,7 @@ public class AI_deer : Cydevia.AI
         if (!target)
         {
             // Within 2 units of the wander point it idles until the next random point is chosen.
-            if ((point - tr.position).magnitude < 2f)
+            if ((new Vector3(point.x, tr.position.y, point.z) - tr.position).magnitude < 2f)
                 Idle();
             else
                 Walk();
@@ -97,8 +97,8 @@ public class AI_deer : Cydevia.AI
 
     private void RandDirection()
     {
-        // The sphere offset has a vertical part; Rotate ignores it by flattening the point to the
-        // deer's height.
+        // The sphere offset has a vertical part; Rotate and the idle check ignore it by flattening
+        // the point to the deer's height.
         point = transform.position + (Vector3)(Random.insideUnitSphere * 100.0f);
         nextRandRot = Time.time + randRotDelta;
     }

@@ -143,7 +143,7 @@ public class AI_wolf : Cydevia.AI
         {
            
 
-            if ((point - tr.position).magnitude < 2f)
+            if ((new Vector3(point.x, tr.position.y, point.z) - tr.position).magnitude < 2f)
                 Idle();
             else
                 Walk();
@@ -345,6 +345,7 @@ public class AI_wolf : Cydevia.AI
         Destroy(GetComponent<CharacterController>());
         // The body remains for 10 seconds before it is destroyed.
         Destroy(gameObject, 10);
+        enabled = false;
     }
 
 
@@ -386,7 +387,7 @@ public class AI_wolf : Cydevia.AI
                     if (!temp)
                         temp = hits[i].GetComponentInParent<Unit>();
 
-                    if (temp && food.Contains(temp.type))
+                    if (temp && food.Contains(temp.type) && !temp.isDead)
                     {
                         target = temp;
                         // Takes the first food match in overlap order, not the nearest; nextSearch

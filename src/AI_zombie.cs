@@ -151,7 +151,7 @@ public class AI_zombie : Cydevia.AI {
         {
             var hitUnit = hits[i].GetComponent<Unit>();
 
-            if (hitUnit && hitUnit.type == Unit.UnitType.Man)
+            if (hitUnit && hitUnit.type == Unit.UnitType.Man && !hitUnit.isDead)
             {
                 float newSqrDist = (hitUnit.transform.position - tr.position).sqrMagnitude;
                 if (newSqrDist < sqrMinDis)

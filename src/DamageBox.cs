@@ -20,9 +20,9 @@ public class DamageBox : MonoBehaviour {
         }
     }
 
-    void OnColliderExit(Collider other)
+    void OnCollisionExit(Collision other)
     {
-        if (other && other.gameObject.tag == "Player")
+        if (other != null && other.gameObject.tag == "Player")
         {
             EndDamage();
         }

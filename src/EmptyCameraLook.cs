@@ -79,7 +79,7 @@ public class EmptyCameraLook : MonoBehaviour
     {
         // A collapsed killer window means no killer is shown, so the UI is asked for an enemy
         // every frame.
-        if (GameUI.Instance.KillerWindow.transform.localScale.x <= 0)
+        if (GameUI.Instance && GameUI.Instance.KillerWindow.transform.localScale.x <= 0)
         {
             GameUI.Instance.ShowEnemy();
         }

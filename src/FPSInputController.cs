@@ -52,7 +52,7 @@ public class FPSInputController : MonoBehaviour
         if (Physics.Raycast(transform.position, -1*Vector3.up, 0.2f, (1 << LayerMask.NameToLayer("Chunk")) ))
         {
             isGrounded = true;
-            if (InitJump)
+            if (InitJump && Camera.main.GetComponent<Animator>())
             {
                 // JumpEnd fires only once the camera animator has returned to the idle state, so a
                 // landing during JumpStart waits until it finishes.

@@ -987,9 +987,8 @@ public class GameInfo : Photon.MonoBehaviour
 	}
 
 	/// <summary>
-	/// This runs entirely on its first step. Returning null makes StartCoroutine treat it as an
-	/// empty enumerator, so no yield happens. It disconnects, sets respawns to 30 instead of
-	/// ExitGame's 21, then loads scene 0.
+	/// This runs entirely on its first step: it ends with yield break, so no yield happens. It
+	/// disconnects, sets respawns to 30 instead of ExitGame's 21, then loads scene 0.
 	/// </summary>
 	public IEnumerator QuitGameOnPause()
 	{
@@ -1010,7 +1009,7 @@ public class GameInfo : Photon.MonoBehaviour
 
 		Application.LoadLevel(0);
 
-		return null;
+		yield break;
 	}
 
 	public void QuitGame()

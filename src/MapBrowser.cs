@@ -469,7 +469,7 @@ public class MapBrowser : MonoBehaviour {
 			}else{
 				GameInfo.Zombie = false;
 			}
-			string[] ShowArr = new string[]{"NM","type","Ping","MasterID","Pass","Ver","NoRotation"};
+			string[] ShowArr = new string[]{"NM","type","Ping","MasterID","Ver","NoRotation"};
 			ExitGames.Client.Photon.Hashtable OptionsRoom = new ExitGames.Client.Photon.Hashtable ();
 			OptionsRoom.Add ("NM",AllMaps [SelectedMap].NameMap);
 			OptionsRoom.Add ("type",AllMaps [SelectedMap].GameMode);

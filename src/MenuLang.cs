@@ -88,6 +88,6 @@ public static class MenuLang {
 	public static readonly string HeadshotedGunUA = "вбив вас у голову з ";
 	public static readonly string KilledGunRU = "убил вас из ";
 	public static readonly string KilledGunUA = "вбив вас з ";
-	public static readonly string DamageRu = "Урон";
-	public static readonly string DamageUA = "Шкода";
+	public static readonly string DamageRu = "Урон: ";
+	public static readonly string DamageUA = "Шкода: ";
 }

@@ -194,9 +194,9 @@ public class ReloadButton : MonoBehaviour
 				else
 					if ( PlayerControl.Instance.TotalAmmo <= PlayerControl.Instance.MaxAmmo && PlayerControl.Instance.TotalAmmo != 0 )
 					{
-						PlayerControl.Instance.Ammo = PlayerControl.Instance.TotalAmmo;
-						bullets = PlayerControl.Instance.TotalAmmo;
-						PlayerControl.Instance.TotalAmmo = 0;
+						bullets = Mathf.Min( PlayerControl.Instance.MaxAmmo - PlayerControl.Instance.Ammo, PlayerControl.Instance.TotalAmmo );
+						PlayerControl.Instance.Ammo += ( ushort )bullets;
+						PlayerControl.Instance.TotalAmmo -= ( ushort )bullets;
 					}
 
 				// Allows one 0.6 s step per shell plus one more. Five shells give 3.6 s, while the
@@ -241,8 +241,9 @@ public class ReloadButton : MonoBehaviour
 				}
 				else
 				{
-					PlayerControl.Instance.Ammo = PlayerControl.Instance.TotalAmmo;
-					PlayerControl.Instance.TotalAmmo = 0;
+					int bullets = Mathf.Min( PlayerControl.Instance.MaxAmmo - PlayerControl.Instance.Ammo, PlayerControl.Instance.TotalAmmo );
+					PlayerControl.Instance.Ammo += ( ushort )bullets;
+					PlayerControl.Instance.TotalAmmo -= ( ushort )bullets;
 				}
 
 				PlayerAnimation.Instance.Reload();

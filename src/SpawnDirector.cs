@@ -387,11 +387,11 @@ public class SpawnDirector : MonoBehaviour {
 
 			if(GameInfo.Lang=="RU")
 			{
-				GameUI.Instance.KilledDamageText.text=MenuLang.DamageRu;
+				GameUI.Instance.KilledDamageText.text=MenuLang.DamageRu+DeathDamageToPlayer;
 			}
 			else if(GameInfo.Lang=="UA")
 			{
-				GameUI.Instance.KilledDamageText.text=MenuLang.DamageUA;
+				GameUI.Instance.KilledDamageText.text=MenuLang.DamageUA+DeathDamageToPlayer;
 			}
 			else
 			{
@@ -733,11 +733,9 @@ public class SpawnDirector : MonoBehaviour {
 				GameInfo.PlayerID="Contra";
 			}
 			SpawnPoints=GameObject.FindGameObjectsWithTag("Gray");
-			// Unity's integer Random.Range excludes its max, so the pick is in [1, Length-2]. With
-			// 5 points it chooses 1, 2 or 3, and the first and last entries are never picked. With
-			// 2 points the range collapses to 1. The rotation always comes from this array, even
-			// on Land where the position does not.
-			int RandSpawn=Random.Range(1,SpawnPoints.Length-1);
+			// Unity's integer Random.Range excludes its max, so the pick is any index in [0, Length-1].
+			// The rotation always comes from this array, even on Land where the position does not.
+			int RandSpawn=Random.Range(0,SpawnPoints.Length);
 
 
 			Debug.Log("Game mode: "+GameInfo.GameMode+" Command:"+GameInfo.PlayerID+"Player spawn at "+RandSpawn);
@@ -754,10 +752,8 @@ public class SpawnDirector : MonoBehaviour {
 
 
 
-			// Climbs at most 11 times. Each step lifts by the loop index rather than by one block,
-			// so the total rise is a triangular number: four occupied checks give 0+1+2+3 = 6
-			// units. The loop stops at the first empty voxel (value 0) or when the position is
-			// outside any chunk (null info).
+			// Climbs at most 11 times, one block a step. The loop stops at the first empty voxel
+			// (value 0) or when the position is outside any chunk (null info).
 			for(int i=0;i<=10;i++)
 			{
 				VoxelInfo Voxel=Engine.PositionToVoxelInfo(PosSpawn);
@@ -774,7 +770,7 @@ public class SpawnDirector : MonoBehaviour {
 					}
 					else
 					{
-						PosSpawn+=new Vector3(0,i,0);
+						PosSpawn+=new Vector3(0,1,0);
 						Debug.Log("Spawn up to "+i);
 					}
 				}
@@ -799,8 +795,8 @@ public class SpawnDirector : MonoBehaviour {
 			else
 				SpawnPoints=GameObject.FindGameObjectsWithTag("Red");
 			
-			// Same index rule as the deathmatch branch: with 5 points the pick is 1, 2 or 3.
-			int RandSpawn=Random.Range(1,SpawnPoints.Length-1);
+			// Same index rule as the deathmatch branch: any of the points.
+			int RandSpawn=Random.Range(0,SpawnPoints.Length);
 
 
 			Vector3 PosSpawn;
@@ -812,8 +808,7 @@ public class SpawnDirector : MonoBehaviour {
 			{
 				PosSpawn=SpawnPoints[RandSpawn].transform.position;
 			}
-			// Same climb as the deathmatch branch, but with up to 16 checks. If every check hits a
-			// block, the total rise is 0+1+…+15 = 120 units.
+			// Same climb as the deathmatch branch, but with up to 16 checks, so at most 16 blocks.
 			for(int i=0;i<=15;i++)
 			{
 				VoxelInfo Voxel=Engine.PositionToVoxelInfo(PosSpawn);
@@ -830,7 +825,7 @@ public class SpawnDirector : MonoBehaviour {
 					}
 					else
 					{
-						PosSpawn+=new Vector3(0,i,0);
+						PosSpawn+=new Vector3(0,1,0);
 						Debug.Log("Spawn up to "+i);
 					}
 				}
@@ -852,8 +847,8 @@ public class SpawnDirector : MonoBehaviour {
 			}
 			else
 				SpawnPoints=GameObject.FindGameObjectsWithTag("Blue");
-			// Same index rule: with 5 points the pick is 1, 2 or 3.
-			int RandSpawn=Random.Range(1,SpawnPoints.Length-1);
+			// Same index rule: any of the points.
+			int RandSpawn=Random.Range(0,SpawnPoints.Length);
 
 			Vector3 PosSpawn;
 			if(GameInfo.GameMap=="Land")
@@ -882,7 +877,7 @@ public class SpawnDirector : MonoBehaviour {
 					}
 					else
 					{
-						PosSpawn+=new Vector3(0,i,0);
+						PosSpawn+=new Vector3(0,1,0);
 					}
 				}
 			}

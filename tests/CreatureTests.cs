@@ -53,9 +53,9 @@ public class CreatureTests : GameTest
 		Assert.Equal(Vector3.zero, spawner.transform.position);
 
 		Run("click ChooseComand ChooseTeam Contra");
-		Frames(13);
-		var above = spawner.transform.position; // over Land's spawn (0, 2, -8), the player coming down onto the chunks
-		Assert.True(above.x == 0 && above.z == -8 && above.y > 15 && above.y <= 17);
+		Frames(25);
+		var above = spawner.transform.position; // over Land's spawn, the player climbed out onto the chunks at (0, 0.1, -8)
+		Assert.Equal(new Vector3(0, 15.1f, -8), above);
 		PlayerControl.Instance.transform.position = new Vector3(20, -1, 3);
 		Frames(13);
 		Assert.Equal(above, spawner.transform.position);
@@ -190,8 +190,10 @@ public class CreatureTests : GameTest
 		Assert.True(ai.target == null && player.Life == 100);
 		Assert.False(Sent("RPC ReceiveBotAnimation(1, C0, Fire) -> Others"));
 
+		ai.target = player.GetComponent<Unit>(); // hunting the player when it dies
 		wolf.GetComponent<Unit>().ReceiveDamage(100);
 		Frames(1);
+		Assert.False(ai.enabled);
 		Assert.True(!wolf.GetComponent<FPSInputController>() && !wolf.GetComponent<CharacterMotor>() && !wolf.GetComponent<CharacterController>());
 		Frames(298);
 		Assert.True(wolf);
@@ -231,6 +233,9 @@ public class CreatureTests : GameTest
 		RemotePlayer(2, "Bob", new Vector3(10, 0, 5));
 		Frames(13);
 		Assert.Equal("2", ai.target.name);
+		SpawnDirector.Instance.FindEnemyPlayer("Bob").GetComponent<Unit>().isDead = true;
+		Frames(13);
+		Assert.True(ai.target == null && fps.directionVector == Vector3.zero);
 
 		NetworkSpawner.Instance.Dead("C2");
 		Frames(13);

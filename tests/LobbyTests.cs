@@ -157,6 +157,7 @@ public class LobbyTests : GameTest
 		Assert.Equal(14, room.maxPlayers);
 		Assert.Equal(new object[] { "Dusty", "TDM", GameInfo.MasterID, "secret", 5, true },
 			new[] { "NM", "type", "MasterID", "Pass", "Ver", "NoRotation" }.Select(k => room.customProperties[k]));
+		Assert.DoesNotContain("Pass", room.propertiesListedInLobby);
 		Assert.StartsWith("MA", GameInfo.MasterID);
 		Assert.Equal(("Dusty", "TDM", "secret", true), (GameInfo.GameMap, GameInfo.GameMode, GameInfo.RoomPassw, GameInfo.NotChangeMap));
 		Assert.True(loading.activeSelf);

@@ -74,8 +74,15 @@ public class MatchTests : GameTest
 	[Fact]
 	public void M2_SpawnPlayerMakesThePlayerItsUiAndTheHud()
 	{
-		var player = Spawn("Dusty", "TDM", "Contra");
-		Assert.Contains(player.transform.position, SpawnDirector.Instance.SpawnPoints.Select(p => p.transform.position));
+		// A map with a single Blue point left: the player spawns on it.
+		StartMatch("Dusty", "TDM");
+		for (int i = 0; i < 4; i++)
+			Run("call BlueSpawn SetActive false");
+		GameInfo.PlayerName = "Ann";
+		Run("click ChooseComand ChooseTeam Contra");
+		Frames(1);
+		var player = PlayerControl.Instance;
+		Assert.Equal(SpawnDirector.Instance.SpawnPoints.Single().transform.position, player.transform.position);
 		Assert.All(SpawnDirector.Instance.SpawnPoints, p => Assert.Equal("Blue", p.tag));
 		Assert.False(SpawnDirector.Instance.EmptyCameraGO);
 		Assert.Same(UIInit.Instance.transform, UIInit.Instance.NewUI.transform.parent);
@@ -103,7 +110,7 @@ public class MatchTests : GameTest
 		Assert.Equal(playsAs, GameInfo.PlayerID);
 		var points = SpawnDirector.Instance.SpawnPoints;
 		Assert.All(points, p => Assert.Equal(tag, p.tag));
-		Assert.Contains(player.transform.position, points.Skip(1).Take(points.Length - 2).Select(p => p.transform.position));
+		Assert.Contains(player.transform.position, points.Select(p => p.transform.position));
 	}
 
 	[Fact]
@@ -111,6 +118,7 @@ public class MatchTests : GameTest
 	{
 		var player = Spawn("Land", "Survival");
 		Assert.Contains("Spawn up to 3", Output.ToString());
+		Assert.Contains(PhotonNetwork.SentRPCs, r => r.StartsWith("RPC ReceiveCreatePlayer(1, Ann, Terror, Idle, 0, (0.0, 0.0, -8.0), "));
 		Frames(30);
 		Assert.Equal(new Vector3(0, 0.1f, -8), player.transform.position);
 	}
@@ -319,6 +327,10 @@ public class MatchTests : GameTest
 		Assert.True(Sent("RPC ReceiveAnimation(1, Reload) -> Others"));
 		Assert.Same(PlayerAudio.Instance.ReloadClip, PlayerAudio.Instance.SoundsAS.clip);
 		Assert.Equal("Reload", PlayerAnimation.Instance.Animation);
+		player.Ammo = 15;
+		player.TotalAmmo = 10;
+		Run("click ReloadButton OnMouseDown");
+		Assert.Equal("20/05", ReloadButton.Instance.ClipCountText.text);
 		player.Ammo = 3;
 		player.TotalAmmo = 0;
 		Run("click ReloadButton OnMouseDown");
@@ -340,6 +352,10 @@ public class MatchTests : GameTest
 		Frames(60);
 		Assert.Equal(3, PhotonNetwork.SentRPCs.Count(r => r == "RPC ReceiveAnimation(1, Reload) -> Others"));
 		Assert.True(reload.ShotgunBulletsImage.activeSelf);
+		player.Ammo = 1;
+		player.TotalAmmo = 2;
+		reload.OnMouseDown();
+		Assert.Equal("3/0/4", Clip(player));
 
 		Hold("Bazooka", "ShotgunGO");
 		reload.LoadAmmo();

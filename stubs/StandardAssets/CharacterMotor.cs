@@ -1,8 +1,8 @@
 // Stand-in for Unity Standard Assets' CharacterMotor, not rebuilt here: moves its object by inputMoveDirection at
 // speed each frame; a jump while grounded rises 1 and, on flat ground, comes down after 0.5 s. Gravity: with no jump
 // under way and no collider just under it (a downward Physics.Raycast), it falls, faster each frame, and stops on the
-// collider below, resting 0.1 above it as the spawn points do; a jump comes down the same way, so a jump onto a raised
-// chunk ends on top of it.
+// collider below, resting 0.1 above it as the spawn points do (a body set down on a top comes to the same rest); a
+// jump comes down the same way, so a jump onto a raised chunk ends on top of it.
 using UnityEngine;
 
 public class CharacterMotor : MonoBehaviour
@@ -26,15 +26,19 @@ public class CharacterMotor : MonoBehaviour
 			jumping = true;
 			climb = JumpSpeed;
 		}
-		if (climb == 0 && Physics.Raycast(transform.position, -Vector3.up, JustUnder))
+		RaycastHit hit;
+		if (climb == 0 && Physics.Raycast(transform.position, -Vector3.up, out hit, JustUnder))
 		{
 			grounded = true;
+			// A body set down on the collider's top (a spawn climbed out of the voxels) comes to the same rest.
+			hit.collider.Box(out _, out Vector3 under);
+			if (transform.position.y < under.y + Rest)
+				transform.position = new Vector3(transform.position.x, under.y + Rest, transform.position.z);
 			return;
 		}
 		grounded = false;
 		climb += Gravity * Time.deltaTime;
 		float step = climb * Time.deltaTime;
-		RaycastHit hit;
 		if (step < 0 && Physics.Raycast(transform.position, -Vector3.up, out hit, Rest - step))
 		{
 			hit.collider.Box(out _, out Vector3 top);
