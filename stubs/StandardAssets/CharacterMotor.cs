@@ -31,9 +31,9 @@ public class CharacterMotor : MonoBehaviour
 		{
 			grounded = true;
 			// A body set down on the collider's top (a spawn climbed out of the voxels) comes to the same rest.
-			hit.collider.Box(out _, out Vector3 under);
-			if (transform.position.y < under.y + Rest)
-				transform.position = new Vector3(transform.position.x, under.y + Rest, transform.position.z);
+			hit.collider.Box(out _, out Vector3 top);
+			if (transform.position.y < top.y + Rest)
+				transform.position = new Vector3(transform.position.x, top.y + Rest, transform.position.z);
 			return;
 		}
 		grounded = false;
