@@ -99,7 +99,7 @@ public class AI_deer : Cydevia.AI
     {
         // The sphere offset has a vertical part; Rotate and the idle check ignore it by flattening
         // the point to the deer's height.
-        point = transform.position + (Vector3)(Random.insideUnitSphere * 100.0f);
+        point = transform.position + Random.insideUnitSphere * 100.0f;
         nextRandRot = Time.time + randRotDelta;
     }
 

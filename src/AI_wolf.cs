@@ -187,7 +187,7 @@ public class AI_wolf : Cydevia.AI
     {
         if (Time.time > nextRandRot)
         {
-            point = transform.position + (Vector3)(UnityEngine.Random.insideUnitSphere * 100.0f);
+            point = transform.position + UnityEngine.Random.insideUnitSphere * 100.0f;
 
             nextRandRot = Time.time + randRotDelta;
         }
@@ -230,7 +230,7 @@ public class AI_wolf : Cydevia.AI
                         target.gameObject.GetComponent<AvatarAnim>().PlayerID, 
                         gameObject.name, attackDamage);
                     target.gameObject.GetComponent<AvatarAnim>().GetDamage("");
-                    GameObject MyBang = Instantiate(PlayerAnimation.Instance.Bang) as GameObject;
+                    GameObject MyBang = Instantiate(PlayerAnimation.Instance.Bang);
                     MyBang.transform.position = target.transform.position;
                     Destroy(MyBang, 0.5f);
                 }
@@ -245,9 +245,9 @@ public class AI_wolf : Cydevia.AI
                 {
                     CheckDamageAndActivateRagdoll(target.gameObject, attackDamage);
 
-                    PhotonServer.Instance.SendDamageToEnemy(target.gameObject.name.ToString(), target.gameObject.name.ToString(), attackDamage, "Zombie",true);
+                    PhotonServer.Instance.SendDamageToEnemy(target.gameObject.name, target.gameObject.name, attackDamage, "Zombie",true);
                     target.GetDamage("");
-                    GameObject MyBang = Instantiate(PlayerAnimation.Instance.Bang) as GameObject;
+                    GameObject MyBang = Instantiate(PlayerAnimation.Instance.Bang);
                     MyBang.transform.position = target.transform.position;
                     Destroy(MyBang, 0.5f);
                 }

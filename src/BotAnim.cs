@@ -156,7 +156,7 @@ public class BotAnim : MonoBehaviour
 		// "Suicided" damage shows no hit effect. Any other weapon shows a half-second bang 1.8
 		// above the pivot.
 		if(Weapoon != "Suicided") {
-			GameObject Damage = (GameObject)Instantiate(SmallBang);
+			GameObject Damage = Instantiate(SmallBang);
 			Damage.transform.position = gameObject.transform.position + new Vector3(0f, 1.8f, 0f);
 			Destroy(Damage, 0.5f);
 		}
@@ -216,19 +216,19 @@ public class BotAnim : MonoBehaviour
     /// </summary>
     public void ThrowGrenade(Vector3 PositionOfGrenade, Quaternion RotationOfGrenade, Vector3 Impulse)
 	{
-		GameObject Grenade = Instantiate(this.Grenade, PositionOfGrenade, RotationOfGrenade) as GameObject;
+		GameObject Grenade = Instantiate(this.Grenade, PositionOfGrenade, RotationOfGrenade);
 		Grenade.GetComponent<Rigidbody>().AddForce(Impulse, ForceMode.Impulse);
 	}
 
     public void LaunchRocket(Vector3 PositionOfGrenade, Quaternion RotationOfGrenade, Vector3 Impulse)
     {
-        GameObject Grenade = Instantiate(Rocket, PositionOfGrenade, RotationOfGrenade) as GameObject;
+        GameObject Grenade = Instantiate(Rocket, PositionOfGrenade, RotationOfGrenade);
         Grenade.GetComponent<Rigidbody>().AddForce(Impulse, ForceMode.Impulse);
     }
 
     public void Gob(Vector3 PositionOfGrenade, Quaternion RotationOfGrenade, Vector3 Impulse)
     {
-        GameObject Grenade = Instantiate(GobGO, PositionOfGrenade, RotationOfGrenade) as GameObject;
+        GameObject Grenade = Instantiate(GobGO, PositionOfGrenade, RotationOfGrenade);
         Grenade.GetComponent<Rigidbody>().AddForce(Impulse, ForceMode.Impulse);
     }
 

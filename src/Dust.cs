@@ -36,7 +36,7 @@ public class Dust : MonoBehaviour
 	{
 		for(int i = 0; i <= 3; i++) {
 			// Needs an object tagged Player in the scene, whose rotation every particle copies.
-			GameObject Particle1 = (GameObject)Instantiate(Dust1[Random.Range(0, Dust1.Length)], transform.position + new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f)), GameObject.FindGameObjectWithTag("Player").transform.rotation);
+			GameObject Particle1 = Instantiate(Dust1[Random.Range(0, Dust1.Length)], transform.position + new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f)), GameObject.FindGameObjectWithTag("Player").transform.rotation);
 			Destroy(Particle1, 0.1f);
 		}
 	}
@@ -57,11 +57,11 @@ public class Dust : MonoBehaviour
 
 	void ShowNextDeathDust()
 	{
-		GameObject Particle1 = (GameObject)Instantiate(DeathDust[Random.Range(0, DeathDust.Length)], MyParticle1, GameObject.FindGameObjectWithTag("Player").transform.rotation);
+		GameObject Particle1 = Instantiate(DeathDust[Random.Range(0, DeathDust.Length)], MyParticle1, GameObject.FindGameObjectWithTag("Player").transform.rotation);
 		Destroy(Particle1, 0.2f);
-		GameObject Particle2 = (GameObject)Instantiate(DeathDust[Random.Range(0, DeathDust.Length)], MyParticle2, GameObject.FindGameObjectWithTag("Player").transform.rotation);
+		GameObject Particle2 = Instantiate(DeathDust[Random.Range(0, DeathDust.Length)], MyParticle2, GameObject.FindGameObjectWithTag("Player").transform.rotation);
 		Destroy(Particle2, 0.2f);
-		GameObject Particle3 = (GameObject)Instantiate(DeathDust[Random.Range(0, DeathDust.Length)], MyParticle3, GameObject.FindGameObjectWithTag("Player").transform.rotation);
+		GameObject Particle3 = Instantiate(DeathDust[Random.Range(0, DeathDust.Length)], MyParticle3, GameObject.FindGameObjectWithTag("Player").transform.rotation);
 		Destroy(Particle3, 0.2f);
 	}
 }

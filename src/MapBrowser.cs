@@ -49,12 +49,12 @@ public class MapBrowser : MonoBehaviour {
 	}
 	public void InitMap(int num){
 		if (NameRoomText) {
-			NameRoomText.text = AllMaps [SelectedMap].NameRoom.ToString ();
+			NameRoomText.text = AllMaps [SelectedMap].NameRoom;
 		}
 		GameModeText.text = GetNameMode(GameInfo.GameMode);
 		AllMaps [SelectedMap].GameMode = GameInfo.GameMode;
 		if (NameMapText) {
-			NameMapText.text = AllMaps [SelectedMap].NameMap.ToString ();
+			NameMapText.text = AllMaps [SelectedMap].NameMap;
 		}
 		if (MaxPlayersText) {
 			MaxPlayersText.text = AllMaps [SelectedMap].MaxPlayers.ToString ();

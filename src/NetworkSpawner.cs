@@ -103,7 +103,7 @@ public class NetworkSpawner : MonoBehaviour
 		if (AwalNetworkCreatures == null || CreatureType < 0 || CreatureType >= AwalNetworkCreatures.Length)
 			return;
 
-		GameObject pref = (GameObject)Instantiate (AwalNetworkCreatures[CreatureType], pos, rotat);
+		GameObject pref = Instantiate (AwalNetworkCreatures[CreatureType], pos, rotat);
 		pref.name = nameCreature;
 
 		AllCreatures.Add(pref);
@@ -143,7 +143,7 @@ public class NetworkSpawner : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100 / CreatureChance [i]) < 1) {
 				Vector3 pos = new Vector3 (UnityEngine.Random.Range (transform.position.x - 20, transform.position.x + 20), transform.position.y, UnityEngine.Random.Range (transform.position.z - 20, transform.position.z + 20));
 
-				GameObject pref = (GameObject)Instantiate (AwalCreatures [i], pos, transform.rotation);
+				GameObject pref = Instantiate (AwalCreatures [i], pos, transform.rotation);
 				// The name is the network ID used to match creatures across clients.
 				pref.name = "Zobmbie"+UnityEngine.Random.Range(120,120000);
 

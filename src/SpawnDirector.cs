@@ -62,7 +62,7 @@ public class SpawnDirector : MonoBehaviour {
 		
 		Instance=this;
 		SelectOnlyNeedSpawns ();
-		EmptyCameraGO=(GameObject)Instantiate(EmptyCameraGOPrefab);
+		EmptyCameraGO=Instantiate(EmptyCameraGOPrefab);
 		if(Options.ShadowsOn)
 		{
 			EmptyCameraGO.GetComponentInChildren<Camera>().renderingPath=RenderingPath.Forward;
@@ -288,7 +288,7 @@ public class SpawnDirector : MonoBehaviour {
 		{
 			DestroyImmediate(EmptyCameraGO);
 		}
-		EmptyCameraGO=(GameObject)Instantiate(EmptyCameraGOPrefab);
+		EmptyCameraGO=Instantiate(EmptyCameraGOPrefab);
 		if(Options.ShadowsOn)
 		{
 			EmptyCameraGO.GetComponentInChildren<Camera>().renderingPath=RenderingPath.Forward;
@@ -333,7 +333,7 @@ public class SpawnDirector : MonoBehaviour {
 	/// </summary>
 	public void InstantiateOnlyCameraItself(GameObject Object)
 	{
-		EmptyCameraGO=Instantiate(EmptyCameraGOPrefab,Object.transform.position,Object.transform.rotation) as GameObject;
+		EmptyCameraGO=Instantiate(EmptyCameraGOPrefab,Object.transform.position,Object.transform.rotation);
 		EmptyCameraGO.GetComponent<EmptyCameraLook>().player=Object.transform;
 		EmptyCameraGO.GetComponent<EmptyCameraLook>().LookTo=true;
 
@@ -431,7 +431,7 @@ public class SpawnDirector : MonoBehaviour {
 	/// </summary>
 	public void InstantiateLocalPlayerPrefab(Vector3 StartPosition,Quaternion StartRotation)
 	{
-		GameObject _Player=Instantiate(LocalPlayerPrefab,StartPosition,StartRotation) as GameObject;
+		GameObject _Player=Instantiate(LocalPlayerPrefab,StartPosition,StartRotation);
 
 		UIInit.Instance.AddUISimply(_Player.GetComponent<vp_FPPlayerEventHandler>());
 	
@@ -460,7 +460,7 @@ public class SpawnDirector : MonoBehaviour {
 			}
 		}
 
-		EnemyGO.Add(Instantiate(RemotePlayerPrefab,position,direction) as GameObject);
+		EnemyGO.Add(Instantiate(RemotePlayerPrefab,position,direction));
 		EnemyGO[EnemyGO.Count-1].name=player;
 		EnemyGO[EnemyGO.Count-1].GetComponent<AvatarAnim>().ID=PlayerID;
 		EnemyGO[EnemyGO.Count-1].tag="Enemy";
@@ -602,7 +602,7 @@ public class SpawnDirector : MonoBehaviour {
 		{
 			if(EnemyGO[i].name==player && !EnemyGO[i].GetComponent<AvatarAnim>().DeathState)
 			{
-				EnemyGO[i].GetComponent<Unit>().ReceiveDamage((float)Damage);
+				EnemyGO[i].GetComponent<Unit>().ReceiveDamage(Damage);
 				EnemyGO[i].GetComponent<AvatarAnim>().GetDamage(Weapoon);
 				return;
 			}
