@@ -383,13 +383,13 @@ public class AI_wolf : Cydevia.AI
                 for (int i = 0; i < hits.Length; i++)
                 {
 
-                    Unit temp = hits[i].GetComponent<Unit>();
-                    if (!temp)
-                        temp = hits[i].GetComponentInParent<Unit>();
+                    Unit hitUnit = hits[i].GetComponent<Unit>();
+                    if (!hitUnit)
+                        hitUnit = hits[i].GetComponentInParent<Unit>();
 
-                    if (temp && food.Contains(temp.type) && !temp.isDead)
+                    if (hitUnit && food.Contains(hitUnit.type) && !hitUnit.isDead)
                     {
-                        target = temp;
+                        target = hitUnit;
                         // Takes the first food match in overlap order, not the nearest; nextSearch
                         // is not advanced, so a lost target is looked for again at once.
                         return;

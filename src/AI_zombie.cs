@@ -115,9 +115,9 @@ public class AI_zombie : Cydevia.AI {
             {
                 if (hit.collider.transform.root.childCount > 0)
                 {
-                    var temp = hit.collider.transform.root.GetComponentInChildren<Unit>();
+                    var hitUnit = hit.collider.transform.root.GetComponentInChildren<Unit>();
 
-                    if (temp == target && !unit.anim.currState.IsName("Fire"))
+                    if (hitUnit == target && !unit.anim.currState.IsName("Fire"))
                         unit.anim.animator.Play("Fire");
                 }
    

@@ -156,9 +156,9 @@ public class BotAnim : MonoBehaviour
 		// "Suicided" damage shows no hit effect. Any other weapon shows a half-second bang 1.8
 		// above the pivot.
 		if(Weapoon != "Suicided") {
-			GameObject Damage = Instantiate(SmallBang);
-			Damage.transform.position = gameObject.transform.position + new Vector3(0f, 1.8f, 0f);
-			Destroy(Damage, 0.5f);
+			GameObject MyBang = Instantiate(SmallBang);
+			MyBang.transform.position = gameObject.transform.position + new Vector3(0f, 1.8f, 0f);
+			Destroy(MyBang, 0.5f);
 		}
 	}
 
@@ -182,25 +182,25 @@ public class BotAnim : MonoBehaviour
 		move = transform.InverseTransformDirection(move);
 
 
-		float MyFloat = Mathf.Atan2(move.x, move.z);
-		if(MyFloat >= 0.8f) {
-			MyFloat = 0.8f;
+		float Turn = Mathf.Atan2(move.x, move.z);
+		if(Turn >= 0.8f) {
+			Turn = 0.8f;
 		}
-		else if(MyFloat <= -0.8f) {
-			MyFloat = -0.8f;
-		}
-
-		float MyFloat2 = move.z;
-		if(MyFloat2 >= 0.8f) {
-			MyFloat2 = 0.8f;
-		}
-		else if(MyFloat2 < -0.8f) {
-			MyFloat2 = -0.8f;
+		else if(Turn <= -0.8f) {
+			Turn = -0.8f;
 		}
 
-		GetComponentInChildren<Animator> ().SetFloat ("Turn", MyFloat, 0.1f, Time.deltaTime);
+		float Speed = move.z;
+		if(Speed >= 0.8f) {
+			Speed = 0.8f;
+		}
+		else if(Speed < -0.8f) {
+			Speed = -0.8f;
+		}
+
+		GetComponentInChildren<Animator> ().SetFloat ("Turn", Turn, 0.1f, Time.deltaTime);
 		
-		GetComponentInChildren<Animator> ().SetFloat ("Speed", MyFloat2 , 0.1f, Time.deltaTime);
+		GetComponentInChildren<Animator> ().SetFloat ("Speed", Speed , 0.1f, Time.deltaTime);
 
 		if (move.z != 0 || move.x != 0) {
 			// A new clip starts only after the last one ends, so footsteps never overlap.
@@ -222,14 +222,14 @@ public class BotAnim : MonoBehaviour
 
     public void LaunchRocket(Vector3 PositionOfGrenade, Quaternion RotationOfGrenade, Vector3 Impulse)
     {
-        GameObject Grenade = Instantiate(Rocket, PositionOfGrenade, RotationOfGrenade);
-        Grenade.GetComponent<Rigidbody>().AddForce(Impulse, ForceMode.Impulse);
+        GameObject MyRocket = Instantiate(Rocket, PositionOfGrenade, RotationOfGrenade);
+        MyRocket.GetComponent<Rigidbody>().AddForce(Impulse, ForceMode.Impulse);
     }
 
     public void Gob(Vector3 PositionOfGrenade, Quaternion RotationOfGrenade, Vector3 Impulse)
     {
-        GameObject Grenade = Instantiate(GobGO, PositionOfGrenade, RotationOfGrenade);
-        Grenade.GetComponent<Rigidbody>().AddForce(Impulse, ForceMode.Impulse);
+        GameObject MyGob = Instantiate(GobGO, PositionOfGrenade, RotationOfGrenade);
+        MyGob.GetComponent<Rigidbody>().AddForce(Impulse, ForceMode.Impulse);
     }
 
     public void Death() {

@@ -103,10 +103,10 @@ public class NetworkSpawner : MonoBehaviour
 		if (AwalNetworkCreatures == null || CreatureType < 0 || CreatureType >= AwalNetworkCreatures.Length)
 			return;
 
-		GameObject pref = Instantiate (AwalNetworkCreatures[CreatureType], pos, rotat);
-		pref.name = nameCreature;
+		GameObject creature = Instantiate (AwalNetworkCreatures[CreatureType], pos, rotat);
+		creature.name = nameCreature;
 
-		AllCreatures.Add(pref);
+		AllCreatures.Add(creature);
 
 	}
 
@@ -143,15 +143,15 @@ public class NetworkSpawner : MonoBehaviour
 			if (UnityEngine.Random.Range(0, 100 / CreatureChance [i]) < 1) {
 				Vector3 pos = new Vector3 (UnityEngine.Random.Range (transform.position.x - 20, transform.position.x + 20), transform.position.y, UnityEngine.Random.Range (transform.position.z - 20, transform.position.z + 20));
 
-				GameObject pref = Instantiate (AwalCreatures [i], pos, transform.rotation);
+				GameObject creature = Instantiate (AwalCreatures [i], pos, transform.rotation);
 				// The name is the network ID used to match creatures across clients.
-				pref.name = "Zobmbie"+UnityEngine.Random.Range(120,120000);
+				creature.name = "Zobmbie"+UnityEngine.Random.Range(120,120000);
 
-				pref.GetComponent<Unit> ().RemoveRagdoll ();
+				creature.GetComponent<Unit> ().RemoveRagdoll ();
 
-				AllCreatures.Add (pref);
+				AllCreatures.Add (creature);
 
-				PhotonServer.Instance.SendBotCoordinatesToAllEnemies(pos, pref.name, i);
+				PhotonServer.Instance.SendBotCoordinatesToAllEnemies(pos, creature.name, i);
 			}
 		}
 

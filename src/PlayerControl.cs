@@ -282,8 +282,7 @@ public class PlayerControl : MonoBehaviour
 	public void PushOutPlayerOutVoxel()
 	{
 		VoxelInfo MyVoxel = Engine.PositionToVoxelInfo(transform.position);
-		ushort PlayerPosition = MyVoxel.GetVoxel();
-		if(PlayerPosition > 0)
+		if(MyVoxel.GetVoxel() > 0)
 		{
 			Invoke("PushOutPlayerOutVoxel", 0.1f);
 

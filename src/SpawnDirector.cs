@@ -763,8 +763,7 @@ public class SpawnDirector : MonoBehaviour {
 				}
 				else
 				{
-					ushort V=Voxel.GetVoxel();
-					if(V==0)
+					if(Voxel.GetVoxel()==0)
 					{
 						break;
 					}
@@ -818,8 +817,7 @@ public class SpawnDirector : MonoBehaviour {
 				}
 				else
 				{
-					ushort V=Voxel.GetVoxel();
-					if(V==0)
+					if(Voxel.GetVoxel()==0)
 					{
 						break;
 					}
@@ -870,8 +868,7 @@ public class SpawnDirector : MonoBehaviour {
 				}
 				else
 				{
-					ushort V=Voxel.GetVoxel();
-					if(V==0)
+					if(Voxel.GetVoxel()==0)
 					{
 						break;
 					}
@@ -1030,16 +1027,16 @@ public class SpawnDirector : MonoBehaviour {
 	/// </summary>
 	public void HidePlayer(GameObject Player)
 	{
-		SkinnedMeshRenderer[] SetActiveComponents=Player.GetComponentsInChildren<SkinnedMeshRenderer>(); 
-		foreach(SkinnedMeshRenderer c in SetActiveComponents)
+		SkinnedMeshRenderer[] Renderers=Player.GetComponentsInChildren<SkinnedMeshRenderer>(); 
+		foreach(SkinnedMeshRenderer c in Renderers)
 		{
 			c.enabled=false;
 		}
 	}
 	public void ShowPlayer(GameObject Player)
 	{
-		SkinnedMeshRenderer[] SetActiveComponents=Player.GetComponentsInChildren<SkinnedMeshRenderer>(); 
-		foreach(SkinnedMeshRenderer c in SetActiveComponents)
+		SkinnedMeshRenderer[] Renderers=Player.GetComponentsInChildren<SkinnedMeshRenderer>(); 
+		foreach(SkinnedMeshRenderer c in Renderers)
 		{
 			c.enabled=true;
 		}

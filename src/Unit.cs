@@ -100,9 +100,9 @@ public class Unit : MonoBehaviour
     {
         if (Weapoon != "Suicided")
         {
-            GameObject obj =  Instantiate(SmallBang);
-            obj.transform.position = this.gameObject.transform.position + new Vector3(0, 1.8f, 0);
-            Destroy(obj, 0.5f);
+            GameObject bang =  Instantiate(SmallBang);
+            bang.transform.position = this.gameObject.transform.position + new Vector3(0, 1.8f, 0);
+            Destroy(bang, 0.5f);
         }
     }
 
