@@ -113,7 +113,7 @@ public class BotAnim : MonoBehaviour
 
 		ActivateDeactivateRagdoll();
 
-		NamePlayerCanvas.transform.localScale = new Vector3(0f, 0f, 0f);
+		NamePlayerCanvas.transform.localScale = Vector3.zero;
 
         if (GameInfo.GameMode == "Infection" || GameInfo.GameMode == "Zombie")
         {
@@ -142,7 +142,7 @@ public class BotAnim : MonoBehaviour
 			if(Velocity.sqrMagnitude > 0.3) {
 				Walk(Velocity);
 			}
-			else Walk(new Vector3(0f, 0f, 0f));
+			else Walk(Vector3.zero);
 			if(Fire) {
 				PlayAnim("Fire");
 				// Fire is a one-shot request: one trigger per time it is set.

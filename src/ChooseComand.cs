@@ -23,6 +23,6 @@ public class ChooseComand : MonoBehaviour
 
 	public void Hide()
 	{
-		transform.localScale = new Vector3(0, 0, 0);
+		transform.localScale = Vector3.zero;
 	}
 }

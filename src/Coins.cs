@@ -22,11 +22,11 @@ public class Coins : MonoBehaviour {
 	public void ShowCoinsPannel()
 	{
 		// Shown and hidden by scaling rather than SetActive, so the object stays active.
-		CoinsPannelGO.transform.localScale = new Vector3(1f, 1f, 1f);
+		CoinsPannelGO.transform.localScale = Vector3.one;
 	}
 	
 	public void HideCoinsPannel()
 	{
-		CoinsPannelGO.transform.localScale = new Vector3(0f, 0f, 0f);
+		CoinsPannelGO.transform.localScale = Vector3.zero;
 	}
 }

@@ -7,9 +7,9 @@ public class Dust : MonoBehaviour
 	public GameObject[] DeathDust;
 	private int NumDeathDust;
 	private int NumDust;
-	Vector3 MyParticle1 = new Vector3(0f, 0f, 0f);
-	Vector3 MyParticle2 = new Vector3(0f, 0f, 0f);
-	Vector3 MyParticle3 = new Vector3(0f, 0f, 0f);
+	Vector3 MyParticle1 = Vector3.zero;
+	Vector3 MyParticle2 = Vector3.zero;
+	Vector3 MyParticle3 = Vector3.zero;
 
 	// Use this for initialization
 	void Start()

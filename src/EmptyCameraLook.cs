@@ -62,15 +62,15 @@ public class EmptyCameraLook : MonoBehaviour
         if (!LookTo)
         {
             if (GameUI.Instance)
-                GameUI.Instance.KillerPanel.transform.localScale = new Vector3(0, 0, 0);
+                GameUI.Instance.KillerPanel.transform.localScale = Vector3.zero;
         }
         else
         {
             if (GameUI.Instance)
             {
-                GameUI.Instance.KillerPanel.transform.localScale = new Vector3(1, 1, 1);
-                GameUI.Instance.KillerWindow.transform.localScale = new Vector3(1, 1, 1);
-                GameUI.Instance.DeadTimer.transform.localScale = new Vector3(0, 0, 0);
+                GameUI.Instance.KillerPanel.transform.localScale = Vector3.one;
+                GameUI.Instance.KillerWindow.transform.localScale = Vector3.one;
+                GameUI.Instance.DeadTimer.transform.localScale = Vector3.zero;
             }
         }
     }

@@ -34,7 +34,7 @@ public class GameUI : MonoBehaviour
 	{
 		if(SpawnDirector.Instance && SpawnDirector.Instance.DeathNameKiller != string.Empty)
 		{
-			KillerWindow.transform.localScale = new Vector3(1, 1, 1);
+			KillerWindow.transform.localScale = Vector3.one;
 		}
 	}
 

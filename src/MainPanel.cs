@@ -42,7 +42,7 @@ public class MainPanel : MonoBehaviour {
 		if(LobbyShop.ShopInterface.SelectedCategory == LobbyShopInterface.MyCategory.Weapon)
 		if(Options.Instance.gameObject.transform.localScale.x ==0){
 			if(LobbyShop.Instance.GetMoreCoinsWindow.transform.localScale.x == 0){
-				StatisticPanel.transform.localScale = new Vector3(1,1,1);
+				StatisticPanel.transform.localScale = Vector3.one;
 				if(PLobby.MyLoobyState == PLobbyState.ServersOrStorePanel || PLobby.MyLoobyState == PLobbyState.LobbyPanel){
 					PLobby.Instance.ServersOrStorePanel.SetActive(false);
 					PLobby.Instance.BackButton.SetActive(true);
@@ -52,7 +52,7 @@ public class MainPanel : MonoBehaviour {
 		}
 	}
 	public void HideStatisticPanel(){
-		StatisticPanel.transform.localScale = new Vector3(0,0,0);
+		StatisticPanel.transform.localScale = Vector3.zero;
 		if(PLobby.Instance){
 			if(PLobby.MyLoobyState == PLobbyState.ServersOrStorePanel || PLobby.MyLoobyState == PLobbyState.LobbyPanel){
 				PLobby.Instance.ServersOrStorePanel.SetActive(true);
@@ -61,7 +61,7 @@ public class MainPanel : MonoBehaviour {
 		}
 	}
 	public void Show(){
-		transform.localScale = new Vector3 (1, 1, 1);
+		transform.localScale = Vector3.one;
 		UpdateInfo ();
 		if (PLobby.MyLoobyState == PLobbyState.CreateRoom ||PLobby.MyLoobyState == PLobbyState.LobbyPanel) {
 			AddGoldButton.SetActive (false);
@@ -71,7 +71,7 @@ public class MainPanel : MonoBehaviour {
 		}
 	}
 	public void Hide (){
-		transform.localScale = new Vector3 (0, 0, 0);
+		transform.localScale = Vector3.zero;
 	}
 	public void UpdateInfo(){
 		string MyGrade = "Trainee";

@@ -35,7 +35,7 @@ public class MapBrowser : MonoBehaviour {
 		if (AllMaps.Count > 2) {
 			SelectedMap = GetMapNumber ("Dusty");
 			GameInfo.GameMode = "TDM";
-			transform.localScale = new Vector3 (1, 1, 1);
+			transform.localScale = Vector3.one;
 			RoomsBrowser.Instance.Hide ();
 			PLobby.Instance.BackButton.SetActive (true);
 			PLobby.MyLoobyState = PLobbyState.CreateRoom;
@@ -45,7 +45,7 @@ public class MapBrowser : MonoBehaviour {
 		}
 	}
 	public void Hide(){
-		transform.localScale = new Vector3 (0,0,0);
+		transform.localScale = Vector3.zero;
 	}
 	public void InitMap(int num){
 		if (NameRoomText) {
@@ -59,7 +59,7 @@ public class MapBrowser : MonoBehaviour {
 		if (MaxPlayersText) {
 			MaxPlayersText.text = AllMaps [SelectedMap].MaxPlayers.ToString ();
 		}
-		MapImage.sprite = Sprite.Create(AllMaps [SelectedMap].MapImage, new Rect(0, 0, AllMaps [SelectedMap].MapImage.width, AllMaps [SelectedMap].MapImage.height),new Vector2(0 , 0),300); 
+		MapImage.sprite = Sprite.Create(AllMaps [SelectedMap].MapImage, new Rect(0, 0, AllMaps [SelectedMap].MapImage.width, AllMaps [SelectedMap].MapImage.height),Vector2.zero,300); 
 	}
 	public string GetNameMode(string GameMode){
 		string Name = "TDM";

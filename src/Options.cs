@@ -11,7 +11,7 @@ public class Options : MonoBehaviour {
 	public static Options Instance { get; private set; }
 	void Awake () {
 		Instance = this;
-		transform.localScale = new Vector3 (0,0,0);
+		transform.localScale = Vector3.zero;
 	}
 	public void ShadowsOnOff(){
 		ShadowsOn = !ShadowsOn;

@@ -9,6 +9,6 @@ public class RoomsBrowser : MonoBehaviour {
 		Instance = this;
 	}
 	public void Hide(){
-		transform.localScale = new Vector3 (0,0,0);
+		transform.localScale = Vector3.zero;
 	}
 }

@@ -769,7 +769,7 @@ public class SpawnDirector : MonoBehaviour {
 					}
 					else
 					{
-						PosSpawn+=new Vector3(0,1,0);
+						PosSpawn+=Vector3.up;
 						Debug.Log("Spawn up to "+i);
 					}
 				}
@@ -823,7 +823,7 @@ public class SpawnDirector : MonoBehaviour {
 					}
 					else
 					{
-						PosSpawn+=new Vector3(0,1,0);
+						PosSpawn+=Vector3.up;
 						Debug.Log("Spawn up to "+i);
 					}
 				}
@@ -874,7 +874,7 @@ public class SpawnDirector : MonoBehaviour {
 					}
 					else
 					{
-						PosSpawn+=new Vector3(0,1,0);
+						PosSpawn+=Vector3.up;
 					}
 				}
 			}
@@ -912,7 +912,7 @@ public class SpawnDirector : MonoBehaviour {
 
 
 		GameUI.Instance.ShowNotNeddOnKill();
-		GameUI.Instance.DeadTimer.transform.localScale=new Vector3(1,1,1);
+		GameUI.Instance.DeadTimer.transform.localScale=Vector3.one;
 
 		if(TeamWin.Instance)
 		{
@@ -980,7 +980,7 @@ public class SpawnDirector : MonoBehaviour {
 	public void ClearDeathCanvas()
 	{
 		GameUI.Instance.gameObject.GetComponent<Canvas>().targetDisplay=0;
-		GameUI.Instance.KillerPanel.transform.localScale = new Vector3 (0, 0, 0);
+		GameUI.Instance.KillerPanel.transform.localScale = Vector3.zero;
 		if(EmptyCameraGO)
 		{
 			EmptyCameraGO.GetComponent<EmptyCameraLook>().player=null;

@@ -183,11 +183,11 @@ public class ZoomButton : MonoBehaviour
 	/// </summary>
 	public void HideZoomButton()
 	{
-		transform.localScale = new Vector3 (0, 0, 0);
+		transform.localScale = Vector3.zero;
 	}
 
 	public void ShowZoomButton()
 	{
-		transform.localScale = new Vector3 (1, 1, 1);
+		transform.localScale = Vector3.one;
 	}
 }
