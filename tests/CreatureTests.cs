@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The creature jobs C1, C3–C8 and the small UI parts U1–U4 (JOBS.md), in scene 1 as the start builds it.</summary>
+/// <summary>The creatures and the small UI parts, in scene 1 as the start builds it.</summary>
 public class CreatureTests : GameTest
 {
 	/// <summary>A Survival match on Land with the local player spawned (Contra), then set at `at` (the chunks' top is y 0).</summary>
@@ -41,7 +41,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C1_TheMasterSpawnsEachKindEvery3sAfter20sNearThePlayerAndSendsIt()
+	public void TheMasterSpawnsEachKindEvery3sAfter20sNearThePlayerAndSendsIt()
 	{
 		StartMatch("Land", "Survival");
 		var spawner = NetworkSpawner.Instance;
@@ -83,7 +83,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C1_ToDGivesTheNightChancesFrom1To5()
+	public void ToDGivesTheNightChancesFrom1To5()
 	{
 		Survival(Vector3.zero);
 		var spawner = NetworkSpawner.Instance;
@@ -98,7 +98,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C3_TheDeerWandersIdlesFleesJumpsAtChunksAndDiesOnItsSide()
+	public void TheDeerWandersIdlesFleesJumpsAtChunksAndDiesOnItsSide()
 	{
 		var player = Survival(new Vector3(-40, 0, 0));
 		var deer = Creature(1, Vector3.zero);
@@ -137,7 +137,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C4_TheWolfHuntsBitesSendsItselfGivesUpAndDespawns()
+	public void TheWolfHuntsBitesSendsItselfGivesUpAndDespawns()
 	{
 		var player = Survival(new Vector3(8, 0, 0));
 		player.Life = 1000;
@@ -179,7 +179,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C4_AWolfWithAnEmptyFoodListOnlyWandersAndDiesAsABody()
+	public void AWolfWithAnEmptyFoodListOnlyWandersAndDiesAsABody()
 	{
 		var player = Survival(new Vector3(4, 0, 0));
 		Frames(90);
@@ -202,7 +202,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C5_TheZombieTurnsToAPlayerInRangeWalksAttacksJumpsAndLeavesTheListDead()
+	public void TheZombieTurnsToAPlayerInRangeWalksAttacksJumpsAndLeavesTheListDead()
 	{
 		var player = Survival(new Vector3(6, 0, 0));
 		var zombie = Creature(2, Vector3.zero);
@@ -243,7 +243,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C6_UnitTakesDamageShowsHitsDiesOnceWithRagdollAndIsDeleted()
+	public void UnitTakesDamageShowsHitsDiesOnceWithRagdollAndIsDeleted()
 	{
 		Survival(new Vector3(-45, 0, 0));
 		var zombie = Creature(2, Vector3.zero);
@@ -286,7 +286,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C7_BotAnimFollowsAnimatesSoundsAndDies()
+	public void BotAnimFollowsAnimatesSoundsAndDies()
 	{
 		Survival(new Vector3(-45, 0, 0));
 		PhotonNetwork.ReceiveRPC(2, "ReceiveBotCoordinates", 2, Vector3.zero, "Z1", 2);
@@ -346,7 +346,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void C8_FPSInputControllerSquaresItsInputStandsOnChunksAndJumps()
+	public void FPSInputControllerSquaresItsInputStandsOnChunksAndJumps()
 	{
 		var player = Survival(Vector3.zero);
 		var fps = player.GetComponent<FPSInputController>();
@@ -389,7 +389,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void U1_DustMakes5BurstsOf4And10PuffsOf3()
+	public void DustMakes5BurstsOf4And10PuffsOf3()
 	{
 		Survival(new Vector3(-45, 0, 0));
 		PhotonNetwork.ReceiveRPC(2, "ReceiveBotCoordinates", 2, Vector3.zero, "Z1", 2);
@@ -410,7 +410,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void U2_ItemsShowTheirQuantityAndCraftsTurnWhiteOrRed()
+	public void ItemsShowTheirQuantityAndCraftsTurnWhiteOrRed()
 	{
 		Survival(Vector3.zero);
 		var inventory = NewInventory.Instance;
@@ -422,7 +422,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void U3_ADraggedItemMovesIntoAnEmptySlotButNotAFullOne()
+	public void ADraggedItemMovesIntoAnEmptySlotButNotAFullOne()
 	{
 		Survival(Vector3.zero);
 		foreach (var line in new[] { "call Item0 OnBeginDrag 0,0", "call Item0 OnDrag 40,-25", "call Slot2 OnDrop 0,0", "call Item0 OnEndDrag 0,0",
@@ -435,7 +435,7 @@ public class CreatureTests : GameTest
 	}
 
 	[Fact]
-	public void U4_RotationPanelTurnsThePlayerAndTiltsTheChestWithin66Degrees()
+	public void RotationPanelTurnsThePlayerAndTiltsTheChestWithin66Degrees()
 	{
 		var player = Survival(Vector3.zero);
 		var panel = Host.Objects.Select(o => o.GetComponent<RotationPanel>()).Single(p => p);

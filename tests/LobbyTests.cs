@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The lobby jobs L1–L17 (JOBS.md), through scene 0 as the start builds it.</summary>
+/// <summary>The lobby, through scene 0 as the start builds it.</summary>
 public class LobbyTests : GameTest
 {
 	/// <summary>The first run: LogIn has downloaded the maps and opened the lobby (GameInit made GameInfo and PShop).</summary>
@@ -24,7 +24,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L1_FirstRunDownloadsTheMapsListsThemAndOpensTheLobby()
+	public void FirstRunDownloadsTheMapsListsThemAndOpensTheLobby()
 	{
 		FirstRun();
 		Assert.True(GameInfo.Instance && PShop.Instance && GameInfo.Instance.GetComponent<vp_MPConnection>());
@@ -38,7 +38,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L2_BackFromAMatchReusesGameInfoRelistsTheMapsAndReconnects()
+	public void BackFromAMatchReusesGameInfoRelistsTheMapsAndReconnects()
 	{
 		StartMatch("Dusty", "TDM");
 		Assert.Equal(1, Application.loadedLevel);
@@ -57,7 +57,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L3_StatsPanelShowsRankAndTotalsInTheLanguageButNotOverOptions()
+	public void StatsPanelShowsRankAndTotalsInTheLanguageButNotOverOptions()
 	{
 		FirstRun();
 		GameInfo.PlayerName = "Bob";
@@ -90,7 +90,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L4_RoomSetUpStepsMapsModesAndPlayers()
+	public void RoomSetUpStepsMapsModesAndPlayers()
 	{
 		Run("call MapBrowser Show");
 		Assert.Equal("Maps not loaded", PLobby.Instance.AlertText.text);
@@ -138,7 +138,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L5_CreateRoomPutsTheSettingsInTheRoomAndStartsTheMatch()
+	public void CreateRoomPutsTheSettingsInTheRoomAndStartsTheMatch()
 	{
 		FirstRun();
 		PhotonNetwork.Disconnect();
@@ -165,7 +165,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L6_MapDownloadWritesTheServersFiles()
+	public void MapDownloadWritesTheServersFiles()
 	{
 		FirstRun();
 		Directory.Delete(Path.Combine(DataPath, "Maps"), true);
@@ -179,7 +179,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L7_LobbyServerPingTriesEachServerElevenTimesThenShowsThePingInGreen()
+	public void LobbyServerPingTriesEachServerElevenTimesThenShowsThePingInGreen()
 	{
 		Frames(2);
 		var rows = GameObject.Find("LobbyPanel").GetComponentsInChildren<ListServer>();
@@ -193,7 +193,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L8_LobbyInventoryResetsTheAccountAndTalksToTheLobbyServer()
+	public void LobbyInventoryResetsTheAccountAndTalksToTheLobbyServer()
 	{
 		FirstRun();
 		LobbyInventory.SilverCoins = 300;
@@ -228,7 +228,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L9_L10_CoinsPanelAndOptionsToggles()
+	public void CoinsPanelAndOptionsToggles()
 	{
 		Frames(1);
 		var panel = GameObject.Find("AddGoldPanel").transform;
@@ -246,7 +246,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L11_GoldAnalyticsSendsEachHitTheFirstAndLastEventsAndMetrics()
+	public void GoldAnalyticsSendsEachHitTheFirstAndLastEventsAndMetrics()
 	{
 		Frames(2);
 		var gold = GoldAnalytics.Instance;
@@ -281,7 +281,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L13_BillingListenerLogsTheStoresAnswers()
+	public void BillingListenerLogsTheStoresAnswers()
 	{
 		Frames(1);
 		Run("call GoogleIAB init some-key");
@@ -294,7 +294,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L14_RandomRoomsSortHighestPingFirstAndAfterNull()
+	public void RandomRoomsSortHighestPingFirstAndAfterNull()
 	{
 		var rooms = new List<RandomRoom> { new RandomRoom { Ping = 20 }, new RandomRoom { Ping = 80 }, new RandomRoom { Ping = 50 } };
 		rooms.Sort();
@@ -303,7 +303,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L15_LoadingIndicatorFillsOverSixSecondsThenGoes()
+	public void LoadingIndicatorFillsOverSixSecondsThenGoes()
 	{
 		var indicator = GameObject.Find("LoadingIndicator").GetComponent<UnityEngine.UI.Image>();
 		Frames(91);
@@ -314,7 +314,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L17_StroeGameProgressKeepsTheOldSnapshot()
+	public void StroeGameProgressKeepsTheOldSnapshot()
 	{
 		Frames(2);
 		GameInfo.Experience = 950;
@@ -328,7 +328,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L12_LevelAnalyticsSendsItsHitsAndTheLastEventsOnlyInTheMatch()
+	public void LevelAnalyticsSendsItsHitsAndTheLastEventsOnlyInTheMatch()
 	{
 		StartMatch("Dusty", "TDM");
 		var level = LevelAnalytics.Instance;
@@ -354,7 +354,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void L16_LeavingTheMatchResetsItAndGoesBackToTheLobby()
+	public void LeavingTheMatchResetsItAndGoesBackToTheLobby()
 	{
 		StartMatch("Dusty", "TDM");
 		Timer.Instance.Minutes = 3;

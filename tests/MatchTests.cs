@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The match jobs M1–M7 and M10–M12 (JOBS.md), through scene 1 as the start builds it, entered from the lobby.</summary>
+/// <summary>The match, through scene 1 as the start builds it, entered from the lobby.</summary>
 public class MatchTests : GameTest
 {
 	/// <summary>Enters the match as Ann and picks the team on the team choice; the master's answer spawns the player.</summary>
@@ -41,7 +41,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M1_LevelStartTurnsOnTheMapsSpawnsAndTheTeamChoiceSpawnsThePlayer()
+	public void LevelStartTurnsOnTheMapsSpawnsAndTheTeamChoiceSpawnsThePlayer()
 	{
 		StartMatch("Dusty", "TDM");
 		var director = SpawnDirector.Instance;
@@ -62,7 +62,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M1_AnUnknownMapFallsBackToZeroAndInfectionShowsTheMoon()
+	public void AnUnknownMapFallsBackToZeroAndInfectionShowsTheMoon()
 	{
 		StartMatch("Office", "Infection");
 		var director = SpawnDirector.Instance;
@@ -72,7 +72,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M2_SpawnPlayerMakesThePlayerItsUiAndTheHud()
+	public void SpawnPlayerMakesThePlayerItsUiAndTheHud()
 	{
 		// A map with a single Blue point left: the player spawns on it.
 		StartMatch("Dusty", "TDM");
@@ -104,7 +104,7 @@ public class MatchTests : GameTest
 	[InlineData("Dusty", "TDM", "Terror", "Terror", "Red")]
 	[InlineData("Assault", "Invasion", "Terror", "Terror", "Blue")]
 	[InlineData("Assault", "Invasion", "Contra", "Contra", "Red")]
-	public void M2_EachModeAndTeamSpawnsOnItsPoints(string map, string mode, string team, string playsAs, string tag)
+	public void EachModeAndTeamSpawnsOnItsPoints(string map, string mode, string team, string playsAs, string tag)
 	{
 		var player = Spawn(map, mode, team);
 		Assert.Equal(playsAs, GameInfo.PlayerID);
@@ -114,7 +114,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M2_OnLandThePlayerClimbsOutOfTheMiddleChunk()
+	public void OnLandThePlayerClimbsOutOfTheMiddleChunk()
 	{
 		var player = Spawn("Land", "Survival");
 		Assert.Contains("Spawn up to 3", Output.ToString());
@@ -124,7 +124,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M2_AClientSpawnsOnTheMastersAnswerWithTheTimeAndTeamPanels()
+	public void AClientSpawnsOnTheMastersAnswerWithTheTimeAndTeamPanels()
 	{
 		StartMatch("Dusty", "TDM");
 		PhotonNetwork.ReceiveRPC(2, "ReceiveAnimation", 2, "Idle");
@@ -142,7 +142,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M3_TheLocalPlayerAnnouncesItselfFliesOffAndSendsItsMoves()
+	public void TheLocalPlayerAnnouncesItselfFliesOffAndSendsItsMoves()
 	{
 		var player = Spawn("Zero", "Builder");
 		Assert.Contains(PhotonNetwork.SentRPCs, r => r.StartsWith("RPC ReceiveCreatePlayer(1, Ann, Terror, Idle, 0, (-40.0, 0.1, ") && r.EndsWith("(0.0, 0.7, 0.0, 0.7), False, True, 0) -> Others"));
@@ -172,7 +172,7 @@ public class MatchTests : GameTest
 	[InlineData("Infection", true, false, 400)]
 	[InlineData("Zombie", true, true, 200)]
 	[InlineData("Classic", true, true, 100)]
-	public void M3_LifeByMode(string mode, bool zombie, bool master, float life)
+	public void LifeByMode(string mode, bool zombie, bool master, float life)
 	{
 		StartMatch("Dusty", mode);
 		GameInfo.Zombie = zombie;
@@ -189,7 +189,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M3_JumpSoundsZoomedViewVoxelsAndTheFallBelowTheMap()
+	public void JumpSoundsZoomedViewVoxelsAndTheFallBelowTheMap()
 	{
 		var player = Spawn("Dusty", "TDM");
 		var sound = player.GetComponent<AudioSource>();
@@ -213,7 +213,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M4_DamageFlashesTheHudAndDeathClearsIt()
+	public void DamageFlashesTheHudAndDeathClearsIt()
 	{
 		var player = Spawn("Dusty", "TDM");
 		Remote(2, "Bob", new Vector3(40, 0.1f, 0));
@@ -242,7 +242,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M4_SelfDamagePassesTheSpawnProtectionAndBuilderKeepsItsItems()
+	public void SelfDamagePassesTheSpawnProtectionAndBuilderKeepsItsItems()
 	{
 		var player = Spawn("Zero", "Builder");
 		player.transform.position = new Vector3(0, -101, 0);
@@ -253,7 +253,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M5_TheCountdownShowsTheKillerThenRespawns()
+	public void TheCountdownShowsTheKillerThenRespawns()
 	{
 		Spawn("Dusty", "TDM");
 		Frames(90);
@@ -279,7 +279,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M5_WithoutRespawnsTheDeadWaitForTheRoundEnd()
+	public void WithoutRespawnsTheDeadWaitForTheRoundEnd()
 	{
 		var player = Spawn("Dusty", "Classic");
 		player.transform.position = new Vector3(0, -101, 0);
@@ -293,7 +293,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M5_AClientAsksTheMasterToRespawnIt()
+	public void AClientAsksTheMasterToRespawnIt()
 	{
 		var player = Spawn("Dusty", "TDM");
 		PhotonNetwork.ReceiveRPC(2, "ReceiveAnimation", 2, "Idle");
@@ -307,7 +307,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M6_ReloadFillsTheRiflesClipAndShowsIt()
+	public void ReloadFillsTheRiflesClipAndShowsIt()
 	{
 		var player = Spawn("Dusty", "TDM");
 		Frames(1);
@@ -338,7 +338,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M6_ShotgunsLoadShellByShellTheBazookaOneRoundMeleeNone()
+	public void ShotgunsLoadShellByShellTheBazookaOneRoundMeleeNone()
 	{
 		var player = Spawn("Dusty", "TDM");
 		Frames(1);
@@ -374,7 +374,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M7_ZoomForGunsModWeaponsAndTheSniperScope()
+	public void ZoomForGunsModWeaponsAndTheSniperScope()
 	{
 		var player = Spawn("Dusty", "TDM");
 		var zoom = ZoomButton.Instance;
@@ -411,7 +411,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M10_TheSpectatorCameraFollowsAnEnemyAndOrbitsOnADrag()
+	public void TheSpectatorCameraFollowsAnEnemyAndOrbitsOnADrag()
 	{
 		StartMatch("Dusty", "TDM");
 		Frames(1);
@@ -442,7 +442,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M11_TheKillZoneKillsThePlayerAndSendsACreature1000()
+	public void TheKillZoneKillsThePlayerAndSendsACreature1000()
 	{
 		var player = Spawn("Land", "Survival");
 		var spawner = NetworkSpawner.Instance;
@@ -462,7 +462,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void M12_TheTimerAndTheZombieCountdown()
+	public void TheTimerAndTheZombieCountdown()
 	{
 		Spawn("Dusty", "Invasion", "Contra");
 		var timer = Timer.Instance;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The multiplayer jobs M8, M9 and C2 (JOBS.md): what this player sends, and remote players and creatures played
+/// <summary>The multiplayer side: what this player sends, and remote players and creatures played
 /// with the start's rpc command, through scene 1 as the start builds it.</summary>
 public class NetworkTests : GameTest
 {
@@ -30,7 +30,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void M9_EverySendCarriesItsValues()
+	public void EverySendCarriesItsValues()
 	{
 		Spawn();
 		Transform me = PlayerControl.Instance.transform;
@@ -53,7 +53,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void M8_ARemotePlayersMessagesReachItsAvatar()
+	public void ARemotePlayersMessagesReachItsAvatar()
 	{
 		Spawn();
 		Run(BobJoins + "30,0.1,0 0,0,0,1 false false 2");
@@ -92,7 +92,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void C2_RemoteCreaturesFollowTheMastersMessages()
+	public void RemoteCreaturesFollowTheMastersMessages()
 	{
 		Spawn();
 		Run(BobJoins + "-35,0.1,0 0,0,0,1 false false 2");
