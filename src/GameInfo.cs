@@ -881,17 +881,11 @@ public class GameInfo : Photon.MonoBehaviour
 		object modeNameObj;
 		PhotonNetwork.room.customProperties.TryGetValue("type", out modeNameObj);
 
-		object pingNameObj;
-		PhotonNetwork.room.customProperties.TryGetValue("Ping", out pingNameObj);
-
 		object masterIDObj;
 		PhotonNetwork.room.customProperties.TryGetValue("MasterID", out masterIDObj);
 
 		object passwObj;
 		PhotonNetwork.room.customProperties.TryGetValue("Pass", out passwObj);
-
-		object VersionObj;
-		PhotonNetwork.room.customProperties.TryGetValue("Ver", out VersionObj);
 
 		object NoChangeObj;
 		PhotonNetwork.room.customProperties.TryGetValue("NoRotation", out NoChangeObj);
